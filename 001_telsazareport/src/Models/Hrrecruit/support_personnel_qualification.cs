@@ -1,0 +1,22 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace braberio.Models.Hrrecruit
+{
+    public class support_personnel_qualification
+    {
+        public string position_number { get; set; }
+        public string display_name_th { get; set; }
+        public string position_name { get; set; }
+        public string position_level { get; set; }
+        public string agency_name_th { get; set; }
+        public string area { get; set; }
+        public Nullable<decimal> salary { get; set; }
+        public string education_level { get; set; }
+        public string official_start_date { get; set; }
+        public string department { get; set; }
+        public string appointment_date { get; set; }
+        public string working_age { get; set; }
+    }
+}

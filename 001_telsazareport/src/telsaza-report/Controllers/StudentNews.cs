@@ -1,0 +1,401 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Microsoft.AspNetCore.Mvc;
+using System.ComponentModel.DataAnnotations;
+using Swashbuckle.AspNetCore.Annotations;
+using FastReport;
+using FastReport.Export.Pdf;
+using ClosedXML.Excel;
+using braberio.Models;
+using FastReport.Export.Image;
+using FastReport.Export.OoXML;
+using FastReport.Export.Mht;
+using Microsoft.Extensions.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using Microsoft.AspNetCore.Http.Features;
+using FastReport.Export.Csv;
+
+namespace braberio.Controllers
+{
+    [SwaggerTag("สำหรับรายงานนักศึกษาเข้าใหม่", null)]
+    public class StudentNews : Controller
+    {
+        private readonly Setting _setting;
+
+        public StudentNews(Setting setting)
+        {
+            _setting = setting;
+        }
+
+        [Route("reports/student_news_faculty/{type}")]
+        [ApiExplorerSettings(GroupName = "reports")]
+        [HttpPost]
+        public IActionResult GetStd1Report([FromRoute] string type, [FromBody] student_news_faculty _student_news_faculty)
+        {
+
+
+            decimal default_value = 100;
+
+            List<student_news_faculty_detail> data = _student_news_faculty.data;
+            decimal? total1 = data.Where(d => d.bachelors_degree == d.bachelors_degree).Sum(o => o.bachelors_degree);
+
+            foreach (student_news_faculty_detail test in data)
+            {
+                test.total1 = total1;
+                if (test.bachelors_degree != 0)
+                {
+                    test.sum_percentage = (test.bachelors_degree * ((decimal)default_value)) / total1;
+                }
+                var total2 = data.Where(d => d.sum_percentage == d.sum_percentage).Sum(o => o.sum_percentage); ;
+                test.total2 = total2;
+            }
+
+
+            var data_message_en = new List<student_news_faculty>() { _student_news_faculty };
+            Report report = new Report();
+            report.Load(_setting.report_path + "student_news_faculty.frx");
+            report.RegisterData(data_message_en, "student_news_faculty");
+            report.Prepare();
+
+            var ms = new MemoryStream();
+            switch (type)
+            {
+
+                case "pdf":
+                    // PDF export
+                    PDFExport pdfExport = new PDFExport();
+                    report.Export(pdfExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/pdf");
+                case "xls":
+                case "xlsx":
+                    Excel2007Export xlsxExport = new Excel2007Export();
+                    report.Export(xlsxExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/vnd.ms-excel");
+                case "mht":
+                    // Web Archive export
+                    MHTExport mhtExport = new MHTExport();
+                    report.Export(mhtExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "multipart/related");
+                case "csv":
+                    // csv export
+                    CSVExport csvExport = new CSVExport();
+                    report.Export(csvExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "text/csv");
+
+            }
+
+
+            return Ok();
+        }
+
+
+        [Route("reports/student_news_area/{type}")]
+        [ApiExplorerSettings(GroupName = "reports")]
+        [HttpPost]
+        public IActionResult GetStd2Report([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
+        {
+
+            decimal default_value = 100;
+            List<student_news_area_detail> data = _student_news_faculty.data;
+            decimal? total1 = data.Where(d => d.bachelors_degree_science == d.bachelors_degree_science).Sum(o => o.bachelors_degree_science);
+            decimal? total2 = data.Where(d => d.bachelors_degree_social == d.bachelors_degree_social).Sum(o => o.bachelors_degree_social);
+
+
+            foreach (student_news_area_detail test in data)
+            {
+                test.bachelors_degree_total = test.bachelors_degree_science + test.bachelors_degree_social;
+                test.total1 = total1;
+                if (test.bachelors_degree_total != 0)
+                {
+                    test.sum_percentage_science = (test.bachelors_degree_science * ((decimal)default_value)) / test.bachelors_degree_total;
+                }
+
+                if (test.bachelors_degree_total != 0)
+                {
+                    test.sum_percentage_social = (test.bachelors_degree_social * ((decimal)default_value)) / test.bachelors_degree_total;
+                }
+
+                var total3 = data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total).Sum(o => o.bachelors_degree_total); ;
+                var total4 = data.Where(d => d.sum_percentage_science == d.sum_percentage_science).Sum(o => o.sum_percentage_science); ;
+                var total5 = data.Where(d => d.sum_percentage_social == d.sum_percentage_social).Sum(o => o.sum_percentage_social); ;
+
+                test.total2 = total2;
+                test.total3 = total3;
+                test.total4 = (test.total1 * ((decimal)default_value)) / test.total3;
+                test.total5 = (test.total2 * ((decimal)default_value)) / test.total3;
+
+            }
+
+            var data_message_en = new List<student_news_area>() { _student_news_faculty };
+            Report report = new Report();
+            report.Load(_setting.report_path + "student_news_area.frx");
+            report.RegisterData(data_message_en, "student_news_area");
+            report.Prepare();
+
+            var ms = new MemoryStream();
+            switch (type)
+            {
+
+                case "pdf":
+                    // PDF export
+                    PDFExport pdfExport = new PDFExport();
+                    report.Export(pdfExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/pdf");
+                case "xls":
+                case "xlsx":
+                    Excel2007Export xlsxExport = new Excel2007Export();
+                    report.Export(xlsxExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/vnd.ms-excel");
+                case "mht":
+                    // Web Archive export
+                    MHTExport mhtExport = new MHTExport();
+                    report.Export(mhtExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "multipart/related");
+                case "csv":
+                    // csv export
+                    CSVExport csvExport = new CSVExport();
+                    report.Export(csvExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "text/csv");
+
+            }
+
+
+            return Ok();
+        }
+
+        [Route("reports/student_news_area_major/{type}")]
+        [ApiExplorerSettings(GroupName = "reports")]
+        [HttpPost]
+        public IActionResult GetStd3Report([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
+        {
+
+            decimal default_value = 100;
+            List<student_news_area_detail> data = _student_news_faculty.data;
+            decimal? total1 = data.Where(d => d.bachelors_degree_science == d.bachelors_degree_science).Sum(o => o.bachelors_degree_science);
+            decimal? total2 = data.Where(d => d.bachelors_degree_social == d.bachelors_degree_social).Sum(o => o.bachelors_degree_social);
+
+
+            foreach (student_news_area_detail test in data)
+            {
+                test.bachelors_degree_total = test.bachelors_degree_science + test.bachelors_degree_social; ;
+                test.total1 = total1;
+                if (test.bachelors_degree_total != 0)
+                {
+                    test.sum_percentage_science = (test.bachelors_degree_science * ((decimal)default_value)) / test.bachelors_degree_total;
+                }
+
+                if (test.bachelors_degree_total != 0)
+                {
+                    test.sum_percentage_social = (test.bachelors_degree_social * ((decimal)default_value)) / test.bachelors_degree_total;
+                }
+
+                var total3 = data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total).Sum(o => o.bachelors_degree_total); ;
+                var total4 = data.Where(d => d.sum_percentage_science == d.sum_percentage_science).Sum(o => o.sum_percentage_science); ;
+                var total5 = data.Where(d => d.sum_percentage_social == d.sum_percentage_social).Sum(o => o.sum_percentage_social); ;
+
+                test.total2 = total2;
+                test.total3 = total3;
+                test.total4 = (test.total1 * ((decimal)default_value)) / test.total3;
+                test.total5 = (test.total2 * ((decimal)default_value)) / test.total3;
+
+            }
+
+            var data_message_en = new List<student_news_area>() { _student_news_faculty };
+            Report report = new Report();
+            report.Load(_setting.report_path + "student_news_area_major.frx");
+            report.RegisterData(data_message_en, "student_news_area");
+            report.Prepare();
+
+            var ms = new MemoryStream();
+            switch (type)
+            {
+
+                case "pdf":
+                    // PDF export
+                    PDFExport pdfExport = new PDFExport();
+                    report.Export(pdfExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/pdf");
+                case "xls":
+                case "xlsx":
+                    Excel2007Export xlsxExport = new Excel2007Export();
+                    report.Export(xlsxExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/vnd.ms-excel");
+                case "mht":
+                    // Web Archive export
+                    MHTExport mhtExport = new MHTExport();
+                    report.Export(mhtExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "multipart/related");
+                case "csv":
+                    // csv export
+                    CSVExport csvExport = new CSVExport();
+                    report.Export(csvExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "text/csv");
+
+            }
+
+
+            return Ok();
+        }
+
+        [Route("reports/student_news_year/{type}")]
+        [ApiExplorerSettings(GroupName = "reports")]
+        [HttpPost]
+        public IActionResult GetStd4Report([FromRoute] string type, [FromBody] student_news_year _student_news_faculty)
+        {
+
+            decimal default_value = 100;
+            List<student_news_year_detail> data = _student_news_faculty.data;
+            decimal? total1 = data.Where(d => d.bachelors_degree_science1 == d.bachelors_degree_science1).Sum(o => o.bachelors_degree_science1);
+            decimal? total2 = data.Where(d => d.bachelors_degree_social1 == d.bachelors_degree_social1).Sum(o => o.bachelors_degree_social1);
+
+
+            foreach (student_news_year_detail test in data)
+            {
+
+                if (test.bachelors_degree_science1 != 0 && test.bachelors_degree_social1 != 0)
+                {
+                    test.bachelors_degree_total1 = test.bachelors_degree_science1 + test.bachelors_degree_social1;
+                }
+
+                if (test.bachelors_degree_social1 == 0)
+                {
+                    test.bachelors_degree_total1 = test.bachelors_degree_science1;
+                }
+                if (test.bachelors_degree_social1 == 0 && test.bachelors_degree_social2 == 0)
+                {
+                    test.bachelors_degree_total1 = test.bachelors_degree_science1;
+                    test.bachelors_degree_total2 = test.bachelors_degree_science2;
+                }
+                if (test.bachelors_degree_science2 != 0 && test.bachelors_degree_social2 != 0)
+                {
+                    test.bachelors_degree_total2 = test.bachelors_degree_science2 + test.bachelors_degree_social2;
+                }
+
+                if (test.bachelors_degree_science1 == 0 && test.bachelors_degree_science2 == 0)
+                {
+                    test.bachelors_degree_total2 = test.bachelors_degree_social2;
+                    test.bachelors_degree_total1 = test.bachelors_degree_social1;
+                }
+
+                if (test.bachelors_degree_science1 != 0 && test.bachelors_degree_science2 != 0)
+                {
+                    test.sum_percentage_science = ((test.bachelors_degree_science2 - test.bachelors_degree_science1) / test.bachelors_degree_science1) * ((decimal)default_value);
+                }
+
+                if (test.bachelors_degree_social1 != 0 && test.bachelors_degree_social2 != 0)
+                {
+                    test.sum_percentage_social = ((test.bachelors_degree_social2 - test.bachelors_degree_social1) / test.bachelors_degree_social1) * ((decimal)default_value);
+                }
+
+                if (test.bachelors_degree_science1 == 0 || test.bachelors_degree_science2 == 0)
+                {
+                    test.sum_percentage_science = null;
+                }
+                if (test.bachelors_degree_social1 == 0 || test.bachelors_degree_social2 == 0)
+                {
+                    test.sum_percentage_social = null;
+                }
+
+
+
+
+                var total3 = data.Where(d => d.bachelors_degree_total1 == d.bachelors_degree_total1).Sum(o => o.bachelors_degree_total1); ;
+                var total4 = data.Where(d => d.bachelors_degree_science2 == d.bachelors_degree_science2).Sum(o => o.bachelors_degree_science2); ;
+                var total5 = data.Where(d => d.bachelors_degree_social2 == d.bachelors_degree_social2).Sum(o => o.bachelors_degree_social2); ;
+                var total6 = data.Where(d => d.bachelors_degree_total2 == d.bachelors_degree_total2).Sum(o => o.bachelors_degree_total2); ;
+
+                test.total1 = total1;
+                test.total2 = total2;
+                test.total3 = total3;
+                test.total4 = total4;
+                test.total5 = total5;
+                test.total6 = total6;
+
+                if (test.total1 != 0 && test.total4 != 0)
+                {
+                    test.total7 = ((test.total4 - test.total1) / test.total1) * ((decimal)default_value);
+                }
+                if (test.total1 == 0 || test.total4 == 0)
+                {
+                    test.total7 = (decimal)0;
+                }
+
+                if (test.total2 != 0 && test.total5 != 0)
+                {
+                    test.total8 = ((test.total5 - test.total2) / test.total2) * ((decimal)default_value);
+                }
+
+                if (test.total2 == 0 || test.total5 == 0)
+                {
+                    test.total8 = (decimal)0;
+                }
+
+
+
+                if (test.sum_percentage_science == null)
+                {
+                    test.sum_percentage_science = (decimal)0;
+                }
+                if (test.sum_percentage_social == null)
+                {
+                    test.sum_percentage_social = (decimal)0;
+                }
+            }
+
+            var data_message_en = new List<student_news_year>() { _student_news_faculty };
+            Report report = new Report();
+            report.Load(_setting.report_path + "student_news_year.frx");
+            report.RegisterData(data_message_en, "student_news_year");
+            report.Prepare();
+
+            var ms = new MemoryStream();
+            switch (type)
+            {
+
+                case "pdf":
+                    // PDF export
+                    PDFExport pdfExport = new PDFExport();
+                    report.Export(pdfExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/pdf");
+                case "xls":
+                case "xlsx":
+                    Excel2007Export xlsxExport = new Excel2007Export();
+                    report.Export(xlsxExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "application/vnd.ms-excel");
+                case "mht":
+                    // Web Archive export
+                    MHTExport mhtExport = new MHTExport();
+                    report.Export(mhtExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "multipart/related");
+                case "csv":
+                    // csv export
+                    CSVExport csvExport = new CSVExport();
+                    report.Export(csvExport, ms);
+                    ms.Seek(0, System.IO.SeekOrigin.Begin);
+                    return File(ms, "text/csv");
+
+            }
+
+
+            return Ok();
+        }
+
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace braberio.Models
+{
+    public class sixth_data
+    {
+        public string objective { get; set; }
+    }
+}

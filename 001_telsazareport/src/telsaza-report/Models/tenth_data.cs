@@ -1,0 +1,7 @@
+namespace braberio.Models
+{
+    public class tenth_data
+    {
+        public string target { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace braberio.Models
+{
+    public class twenty_three_data
+    {
+        public string list { get; set; }
+    }
+}

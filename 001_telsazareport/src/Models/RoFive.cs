@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace braberio.Models
 {
-    public class ro_five
+    public class building_four
     {
         public string year { get; set; }
         public string agency_faculty { get; set; }
@@ -65,6 +65,10 @@ namespace braberio.Models
         public decimal? sum_year4 { get; set; }
         public decimal? sum_year5 { get; set; }
         public decimal? sum_year6 { get; set; }
+        public List<building_four_details> expense_category { get; set; }
+        public decimal? total_expense { get; set; }
+        public decimal? total_expense_vat { get; set; }
+        public decimal? total_allexpense_vat { get; set; }
 
     }
 

@@ -26,9 +26,9 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/plant_genetic_conservation_project/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetConservationProjectReport([FromRoute] string type, [FromBody] conservation_project project)
+        public IActionResult GetConservationProjectReport([FromRoute] string type, [FromBody] project_request_thai project)
         {
-            foreach (five_data five in project.five)
+            foreach (eighth_data five in project.five)
             {
                 string prefix = "ประเด็นยุทธศาสตร์ที่ ";
                 five.strategic_issues = prefix + five.strategic_issues;
@@ -46,7 +46,7 @@ namespace braberio.Controllers
                 };
             };
 
-            var projects = new List<conservation_project> { project };
+            var projects = new List<project_request_thai> { project };
 
             Report report = new Report();
             report.Load(_setting.report_path + "plant_genetic_conservation_project.frx");

@@ -28,7 +28,7 @@ namespace braberio.Controllers
         [ApiExplorerSettings(GroupName = "reports")]
         public IActionResult GetRequestProjectReport([FromRoute] string type, [FromBody] project_request_thai project)
         {
-            foreach (five_data five in project.five)
+            foreach (eighth_data five in project.five)
             {
                 string prefix = "ประเด็นยุทธศาสตร์ที่ ";
                 five.strategic_issues = prefix + five.strategic_issues;

@@ -9,8 +9,7 @@ using Swashbuckle.AspNetCore.Annotations;
 
 namespace braberio.Controllers
 {
-    [SwaggerTag("สำหรับรายงาน HR")]
-    public class PersonnelController : Controller
+    public partial class PersonnelController : Controller
     {
         [HttpPost]
         [Route("reports/set_personnel_budget/{type}")]

@@ -1,5 +1,4 @@
 using System;
-using braberio.Models.Common1;
 using System.Globalization;
 using System.IO;
 using System.Linq;

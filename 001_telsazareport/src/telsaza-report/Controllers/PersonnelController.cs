@@ -9,8 +9,7 @@ using System.Linq;
 
 namespace braberio.Controllers
 {
-    [SwaggerTag("สำหรับรายงาน HR", null)]
-  public class PersonnelController : Controller
+  public partial class PersonnelController : Controller
   {
         [HttpPost]
         [Route("reports/personnel_salary_permanent/{type}")]

@@ -6,11 +6,11 @@ namespace braberio.Models
     {
         public string project_name { get; set; }
         public string faculty { get; set; }
-        public List<activitys_data> activity { get; set; }
+        public List<activity_data> activity { get; set; }
         public string project_activitie { get; set; }
         public string principles_reasons { get; set; }
         public string objective { get; set; }
-        public List<five_data> five { get; set; }
+        public List<eighth_data> five { get; set; }
         public string strategic_issues { get; set; }
         public string subject { get; set; }
         public string strategy { get; set; }

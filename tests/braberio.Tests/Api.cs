@@ -1,0 +1,40 @@
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Json;
+using System.Text;
+using System.Threading.Tasks;
+using ClosedXML.Excel;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Xunit;
+
+namespace braberio.Tests
+{
+    // Posts a body to a route of the real Program and reads the returned file.
+    public class Api : IClassFixture<WebApplicationFactory<Program>>
+    {
+        protected readonly HttpClient client;
+
+        public Api(WebApplicationFactory<Program> factory)
+        {
+            client = factory.CreateClient();
+        }
+
+        protected async Task<byte[]> Post(string route, object body)
+        {
+            var response = await client.PostAsJsonAsync(route, body);
+            var bytes = await response.Content.ReadAsByteArrayAsync();
+            Assert.True(response.IsSuccessStatusCode, route + ": " + (int)response.StatusCode + " " + Encoding.UTF8.GetString(bytes));
+            return bytes;
+        }
+
+        protected async Task<string> Text(string route, object body)
+        {
+            return Encoding.UTF8.GetString(await Post(route, body));
+        }
+
+        protected async Task<IXLWorksheet> Sheet(string route, object body)
+        {
+            return new XLWorkbook(new MemoryStream(await Post(route, body))).Worksheet(1);
+        }
+    }
+}

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Json;
 using System.Text;
@@ -30,6 +31,13 @@ namespace braberio.Tests
         protected async Task<string> Text(string route, object body)
         {
             return Encoding.UTF8.GetString(await Post(route, body));
+        }
+
+        // Every used cell of the first sheet, a line a cell.
+        protected async Task<string> SheetText(string route, object body)
+        {
+            var sheet = await Sheet(route, body);
+            return string.Join("\n", sheet.CellsUsed().Select(c => c.GetString()));
         }
 
         protected async Task<IXLWorksheet> Sheet(string route, object body)

@@ -33,6 +33,14 @@ namespace braberio.Tests
             return Encoding.UTF8.GetString(await Post(route, body));
         }
 
+        // Posts the body and checks that the returned report (csv, or the text of a pdf) shows each value.
+        protected async Task Prints(string route, object body, params string[] values)
+        {
+            var text = await Text(route, body);
+            foreach (var value in values)
+                Assert.Contains(value, text);
+        }
+
         // Every used cell of the first sheet, a line a cell.
         protected async Task<string> SheetText(string route, object body)
         {

@@ -531,7 +531,7 @@ namespace SeldeRia.Utilities
             {
                 if (queryable.IsOrdered())
                 {
-                    var DefaultOrderBy = (ThenOrderByAttribute)DefaultOrderByProperty.GetCustomAttribute(typeof(ThenOrderByAttribute));
+                    var DefaultOrderBy = (DefaultOrderByAttribute)DefaultOrderByProperty.GetCustomAttribute(typeof(DefaultOrderByAttribute));
                     if (DefaultOrderBy != null)
                     {
                         Type entityType = typeof(T);
@@ -555,7 +555,7 @@ namespace SeldeRia.Utilities
                 }
                 else
                 {
-                    var DefaultOrderBy = (OrderByAttribute)DefaultOrderByProperty.GetCustomAttribute(typeof(OrderByAttribute));
+                    var DefaultOrderBy = (DefaultOrderByAttribute)DefaultOrderByProperty.GetCustomAttribute(typeof(DefaultOrderByAttribute));
                     if (DefaultOrderBy != null)
                     {
                         Type entityType = typeof(T);
@@ -820,7 +820,7 @@ namespace SeldeRia.Utilities
 
             ParameterExpression parameter = Expression.Parameter(typeof(TEntity), "p");
             var props_simple = typeof(TEntity).GetProperties().Where(x => Attribute.IsDefined(x, typeof(SearchAttribute)));
-            BinaryExpression filter = null;
+            Expression filter = null;
             MethodCallExpression filterMethodCallExp = null;
             bool first = true;
             foreach (var prop in props_simple)
@@ -832,6 +832,7 @@ namespace SeldeRia.Utilities
                     if (method != null)
                     {
                         filterMethodCallExp = Expression.Call(Expression.Property(parameter, prop.Name), method, Expression.Convert(Expression.Constant(searchString), typeof(string)));
+                        filter = filterMethodCallExp;
                     }
                     first = false;
                 }
@@ -841,7 +842,7 @@ namespace SeldeRia.Utilities
 
                     if (filterMethodCallExp != null && method != null)
                     {
-                        filter = Expression.Or(filterMethodCallExp, Expression.Call(Expression.Property(parameter, prop.Name), method, Expression.Convert(Expression.Constant(searchString), typeof(string))));
+                        filter = Expression.Or(filter, Expression.Call(Expression.Property(parameter, prop.Name), method, Expression.Convert(Expression.Constant(searchString), typeof(string))));
                     }
                 }
             }
@@ -860,7 +861,7 @@ namespace SeldeRia.Utilities
         {
             ParameterExpression parameter = Expression.Parameter(typeof(TEntity), "p");
             var props_simple = typeof(TEntity).GetProperties().Where(x => Attribute.IsDefined(x, typeof(SearchAttribute)));
-            BinaryExpression filter = null;
+            Expression filter = null;
             MethodCallExpression filterMethodCallExp = null;
             bool first = true;
             foreach (var prop in props_simple)
@@ -872,6 +873,7 @@ namespace SeldeRia.Utilities
                     if (method != null)
                     {
                         filterMethodCallExp = Expression.Call(Expression.Property(parameter, prop.Name), method, Expression.Convert(Expression.Constant(searchString), typeof(string)));
+                        filter = filterMethodCallExp;
                         first = false;
                     }
 

@@ -20,10 +20,11 @@ namespace SeldeRia.Utilities.Tests
                 new item { item_code = "B", rank = 1 }, new item { item_code = "A", rank = 1, updated_datetime = new DateTime(2023, 1, 1) },
                 new item { item_code = "B", rank = 2 }, new item { item_code = "A", rank = 1, updated_datetime = new DateTime(2023, 2, 1), note = "newer" }
             };
-            using var store = Store.Open(rows);
+            using var store = Store.Open(rows.Concat<object>(new[] { "m", "z", "a" }.Select(c => new category { category_code = c })).ToArray());
             var ordered = store.items.DefaultOrderBy().ToList();
             Assert.Equal("A1,A1,B2,B1", Codes(ordered));
             Assert.Equal("newer", ordered[0].note);
+            Assert.Equal(new[] { "a", "m", "z" }, store.categories.DefaultOrderBy().Select(c => c.category_code));
         }
 
         [Fact]

@@ -14,6 +14,7 @@ namespace SeldeRia.Utilities.Tests
     {
         [Key]
         public int? category_id { get; set; }
+        [ThenOrderBy(false)]
         public string category_code { get; set; }
         public string category_name_th { get; set; }
         [Replace]

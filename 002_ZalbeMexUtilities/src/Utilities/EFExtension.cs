@@ -500,7 +500,7 @@ namespace SeldeRia.Utilities
                 }
                 else
                 {
-                    var ThenOrderBy = (OrderByAttribute)ThenOrderByProperty.GetCustomAttribute(typeof(OrderByAttribute));
+                    var ThenOrderBy = (ThenOrderByAttribute)ThenOrderByProperty.GetCustomAttribute(typeof(ThenOrderByAttribute));
                     if (ThenOrderBy != null)
                     {
                         Type entityType = typeof(T);

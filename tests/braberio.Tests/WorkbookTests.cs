@@ -275,24 +275,27 @@ namespace braberio.Tests
             Assert.Equal("120", sheet.Cell("P9").GetString());
             Assert.Equal("119", sheet.Cell("P10").GetString());
         }
+    }
 
     public class StudentTotalCampusTests : Api
     {
         public StudentTotalCampusTests(WebApplicationFactory<Program> factory) : base(factory) { }
 
-        public static student_totalcampus Campus()
+        // A header item of filter 1, then a group of the given filter whose detail rows carry their own numbers.
+        public static student_totalcampus Campus(string group)
         {
             var body = Sample.Of<student_totalcampus>();
             body.header_data[0].filter = "1";
-            body.header_data[1].filter = "1.1";
+            body.header_data[1].filter = group;
             return body;
         }
 
         [Fact]
         public async Task StudentTotalCampusWritesEachFilteredGroup()
         {
-            var sheet = await Sheet("/reports/student_total_campus/xlsx", Campus());
-            System.IO.File.WriteAllLines("/tmp/stc.txt", System.Linq.Enumerable.Select(sheet.CellsUsed(), c => c.Address + "	" + c.GetString()));
+            var sheet = await Sheet("/reports/student_total_campus/xlsx", Campus("1.1"));
+            Assert.Equal(("header_name1", "207", "1362"), (sheet.Cell("A4").GetString(), sheet.Cell("E4").GetString(), sheet.Cell("AC4").GetString()));
+            Assert.Equal(("name1", "205", "1350", "690"), (sheet.Cell("B5").GetString(), sheet.Cell("E5").GetString(), sheet.Cell("AC5").GetString(), sheet.Cell("AD5").GetString()));
         }
     }
 
@@ -303,9 +306,9 @@ namespace braberio.Tests
         [Fact]
         public async Task SummaryStudentTotalCampusWritesEachFilteredGroup()
         {
-            var sheet = await Sheet("/reports/summary_student_total_campus/xlsx", StudentTotalCampusTests.Campus());
-            System.IO.File.WriteAllLines("/tmp/sstc.txt", System.Linq.Enumerable.Select(sheet.CellsUsed(), c => c.Address + "	" + c.GetString()));
+            var sheet = await Sheet("/reports/summary_student_total_campus/xlsx", StudentTotalCampusTests.Campus("6.1"));
+            Assert.Equal(("header_name1", "207", "1362"), (sheet.Cell("A4").GetString(), sheet.Cell("E4").GetString(), sheet.Cell("AC4").GetString()));
+            Assert.Equal(("name1", "205", "1350", "690"), (sheet.Cell("A5").GetString(), sheet.Cell("E5").GetString(), sheet.Cell("AC5").GetString(), sheet.Cell("AD5").GetString()));
         }
     }
-}
 }

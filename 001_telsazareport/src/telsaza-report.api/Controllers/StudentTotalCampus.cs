@@ -373,27 +373,27 @@ namespace braberio.Controllers
                                     Sheet.Cell(row, 2).Value = std.name;
                                     Sheet.Cell(row, 3).Value = std.male1;
                                     Sheet.Cell(row, 4).Value = std.female1;
-                                    Sheet.Cell(row, 5).Value = toTotal1;
+                                    Sheet.Cell(row, 5).Value = std.total1;
                                     Sheet.Cell(row, 6).Value = std.room1;
                                     Sheet.Cell(row, 7).Value = std.male2;
                                     Sheet.Cell(row, 8).Value = std.female2;
-                                    Sheet.Cell(row, 9).Value = toTotal2;
+                                    Sheet.Cell(row, 9).Value = std.total2;
                                     Sheet.Cell(row, 10).Value = std.room2;
                                     Sheet.Cell(row, 11).Value = std.male3;
                                     Sheet.Cell(row, 12).Value = std.female3;
-                                    Sheet.Cell(row, 13).Value = toTotal3;
+                                    Sheet.Cell(row, 13).Value = std.total3;
                                     Sheet.Cell(row, 14).Value = std.room3;
                                     Sheet.Cell(row, 15).Value = std.male4;
                                     Sheet.Cell(row, 16).Value = std.female4;
-                                    Sheet.Cell(row, 17).Value = toTotal4;
+                                    Sheet.Cell(row, 17).Value = std.total4;
                                     Sheet.Cell(row, 18).Value = std.room4;
                                     Sheet.Cell(row, 19).Value = std.male5;
                                     Sheet.Cell(row, 20).Value = std.female5;
-                                    Sheet.Cell(row, 21).Value = toTotal5;
+                                    Sheet.Cell(row, 21).Value = std.total5;
                                     Sheet.Cell(row, 22).Value = std.room5;
                                     Sheet.Cell(row, 23).Value = std.male6;
                                     Sheet.Cell(row, 24).Value = std.female6;
-                                    Sheet.Cell(row, 25).Value = toTotal6;
+                                    Sheet.Cell(row, 25).Value = std.total6;
                                     Sheet.Cell(row, 26).Value = std.room6;
                                     Sheet.Cell(row, 27).Value = std.male1+std.male2
                                                             +std.male3+std.male4
@@ -401,8 +401,8 @@ namespace braberio.Controllers
                                     Sheet.Cell(row, 28).Value = std.female1+std.female2
                                                             +std.female3+std.female4
                                                             +std.female5+std.female6;
-                                    Sheet.Cell(row, 29).Value = sumMaleFemale;
-                                    Sheet.Cell(row, 30).Value = data.room7;
+                                    Sheet.Cell(row, 29).Value = std.total7;
+                                    Sheet.Cell(row, 30).Value = std.room7;
 
                                     Sheet.Range(Sheet.Cell(row, 1), Sheet.Cell(row, 30)).Style.Font.FontName = "TH Sarabun New";
                                     Sheet.Range(Sheet.Cell(row, 1), Sheet.Cell(row, 30)).Style.Font.FontSize = 14;
@@ -588,27 +588,27 @@ namespace braberio.Controllers
                                     Sheet.Cell(row, 2).Value = std.name;
                                     Sheet.Cell(row, 3).Value = std.male1;
                                     Sheet.Cell(row, 4).Value = std.female1;
-                                    Sheet.Cell(row, 5).Value = toTotal1;
+                                    Sheet.Cell(row, 5).Value = std.total1;
                                     Sheet.Cell(row, 6).Value = std.room1;
                                     Sheet.Cell(row, 7).Value = std.male2;
                                     Sheet.Cell(row, 8).Value = std.female2;
-                                    Sheet.Cell(row, 9).Value = toTotal2;
+                                    Sheet.Cell(row, 9).Value = std.total2;
                                     Sheet.Cell(row, 10).Value = std.room2;
                                     Sheet.Cell(row, 11).Value = std.male3;
                                     Sheet.Cell(row, 12).Value = std.female3;
-                                    Sheet.Cell(row, 13).Value = toTotal3;
+                                    Sheet.Cell(row, 13).Value = std.total3;
                                     Sheet.Cell(row, 14).Value = std.room3;
                                     Sheet.Cell(row, 15).Value = std.male4;
                                     Sheet.Cell(row, 16).Value = std.female4;
-                                    Sheet.Cell(row, 17).Value = toTotal4;
+                                    Sheet.Cell(row, 17).Value = std.total4;
                                     Sheet.Cell(row, 18).Value = std.room4;
                                     Sheet.Cell(row, 19).Value = std.male5;
                                     Sheet.Cell(row, 20).Value = std.female5;
-                                    Sheet.Cell(row, 21).Value = toTotal5;
+                                    Sheet.Cell(row, 21).Value = std.total5;
                                     Sheet.Cell(row, 22).Value = std.room5;
                                     Sheet.Cell(row, 23).Value = std.male6;
                                     Sheet.Cell(row, 24).Value = std.female6;
-                                    Sheet.Cell(row, 25).Value = toTotal6;
+                                    Sheet.Cell(row, 25).Value = std.total6;
                                     Sheet.Cell(row, 26).Value = std.room6;
                                     Sheet.Cell(row, 27).Value = std.male1+std.male2
                                                             +std.male3+std.male4
@@ -616,8 +616,8 @@ namespace braberio.Controllers
                                     Sheet.Cell(row, 28).Value = std.female1+std.female2
                                                             +std.female3+std.female4
                                                             +std.female5+std.female6;
-                                    Sheet.Cell(row, 29).Value = sumMaleFemale;
-                                    Sheet.Cell(row, 30).Value = data.room7;
+                                    Sheet.Cell(row, 29).Value = std.total7;
+                                    Sheet.Cell(row, 30).Value = std.room7;
 
                                     Sheet.Range(Sheet.Cell(row, 1), Sheet.Cell(row, 30)).Style.Font.FontName = "TH Sarabun New";
                                     Sheet.Range(Sheet.Cell(row, 1), Sheet.Cell(row, 30)).Style.Font.FontSize = 14;

@@ -38,10 +38,10 @@ namespace SeldeRia.Utilities.Tests
         [Fact]
         public void ExcelHeaderAndRowFillTheMatchingProperties()
         {
-            var headers = Helper.GetExcelHeader(new List<string> { "COUNT", "other", "Name" }, new form());
-            Assert.Equal(new Dictionary<string, int> { ["name"] = 2, ["count"] = 0 }, headers);
-            var row = Helper.GetExcelRow(new form(), new List<object> { "12", "x", "somchai" }, headers);
-            Assert.Equal(("somchai", 12), (row.name, row.count));
+            var headers = Helper.GetExcelHeader(new List<string> { "COUNT", "other", "Name", "Age" }, new form());
+            Assert.Equal(new Dictionary<string, int> { ["name"] = 2, ["age"] = 3, ["count"] = 0 }, headers);
+            var row = Helper.GetExcelRow(new form(), new List<object> { "12", "x", "somchai", "40" }, headers);
+            Assert.Equal(("somchai", 12, 40), (row.name, row.count, row.age));
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace SeldeRia.Utilities
 
                     if (propInDestination != null && propInDestination.CanWrite)
                         if (propInDestination.GetSetMethod(true) != null && !propInDestination.GetSetMethod(true).IsPrivate)
-                            if ((propInDestination.GetSetMethod().Attributes & System.Reflection.MethodAttributes.Static) == 0 && propInDestination.PropertyType.IsAssignableFrom(prop.PropertyType))
+                            if ((propInDestination.GetSetMethod(true).Attributes & System.Reflection.MethodAttributes.Static) == 0 && propInDestination.PropertyType.IsAssignableFrom(prop.PropertyType))
                                 propInDestination.SetValue(destination, prop.GetValue(source, null), null);
                 }
             }
@@ -56,7 +56,7 @@ namespace SeldeRia.Utilities
                             foreach (var itemSource in listSource)
                             {
                                 object keySource = keyDesPi?.GetValue(itemSource);
-                                if (keyDes.Equals(keySource))
+                                if (keyDes != null && keyDes.Equals(keySource))
                                 {
                                     foreach (var iprop in itemProperties)
                                     {
@@ -74,7 +74,7 @@ namespace SeldeRia.Utilities
                                                         foreach (var imitemSource in itemListSource)
                                                         {
                                                             object ikSource = ikDesPi?.GetValue(imitemSource);
-                                                            if (ikDes.Equals(ikSource))
+                                                            if (ikDes != null && ikDes.Equals(ikSource))
                                                             {
                                                                 foreach (var ikProp in ikProperties)
                                                                 {
@@ -162,7 +162,7 @@ namespace SeldeRia.Utilities
                             foreach (var itemSource in listSource)
                             {
                                 object keySource = keyDesPi?.GetValue(itemSource);
-                                if (keyDes.Equals(keySource))
+                                if (keyDes != null && keyDes.Equals(keySource))
                                 {
                                     foreach (var iprop in itemProperties)
                                     {
@@ -181,7 +181,7 @@ namespace SeldeRia.Utilities
                                                         foreach (var imitemSource in itemListSource)
                                                         {
                                                             object ikSource = ikDesPi?.GetValue(imitemSource);
-                                                            if (ikDes.Equals(ikSource))
+                                                            if (ikDes != null && ikDes.Equals(ikSource))
                                                             {
                                                                 foreach (var ikProp in ikProperties)
                                                                 {
@@ -282,7 +282,7 @@ namespace SeldeRia.Utilities
                             foreach (var itemSource in listSource)
                             {
                                 object keySource = keyDesPi?.GetValue(itemSource);
-                                if (keyDes.Equals(keySource))
+                                if (keyDes != null && keyDes.Equals(keySource))
                                 {
                                     foreach (var iprop in itemProperties)
                                     {
@@ -301,7 +301,7 @@ namespace SeldeRia.Utilities
                                                         foreach (var imitemSource in itemListSource)
                                                         {
                                                             object ikSource = ikDesPi?.GetValue(imitemSource);
-                                                            if (ikDes.Equals(ikSource))
+                                                            if (ikDes != null && ikDes.Equals(ikSource))
                                                             {
                                                                 foreach (var ikProp in ikProperties)
                                                                 {

@@ -61,7 +61,7 @@ namespace SeldeRia.Utilities
 			{
 				if (headers.ContainsKey(propertyInfo.Name) && inputObjects[headers[propertyInfo.Name]] != null)
 				{
-					propertyInfo.SetValue(outputObject, Convert.ChangeType(inputObjects[headers[propertyInfo.Name]], propertyInfo.PropertyType));
+					propertyInfo.SetValue(outputObject, Convert.ChangeType(inputObjects[headers[propertyInfo.Name]], Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType));
 				}
 			}
 

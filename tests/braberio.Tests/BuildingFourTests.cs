@@ -29,15 +29,28 @@ namespace braberio.Tests
                 expense_category = new[] { new { list = "ค่าแรง", amount = 100m }, new { list = "ค่าของ", amount = 200m } }
             });
             var title = csv.Split("\r\n")[1];
-            // sum_year1/2 come from the last building type; amount, outside and total over every budget row; expenses with 7% VAT.
+            // sum_year1/2 over every building type; amount, outside and total over every budget row; expenses with 7% VAT.
             Assert.StartsWith("2566,", title);
             Assert.Contains(",300,12,312,", title);
-            Assert.Contains(",40,60,", title);
+            Assert.Contains(",44,66,", title);
             Assert.EndsWith(",300,21,321", title);
             Assert.Contains("1,234", csv);
             Assert.Contains("12,345,678", csv);
             Assert.Contains("- มี วงเงิน 500,000 บาท", csv);
             Assert.Contains("- กรณีไม่มีคาดว่าจะแล้วเสร็จ เดือน มี.ค. ปี ", csv);
+
+            // A last budget row with no outside amount keeps the outside total of the others; view exports the pdf.
+            var pdf = await Text("/reports/building_four/view", new
+            {
+                year = "2566",
+                building_type = new object[0],
+                budget_limit = new[] { new { amount = 100m, outside_amount = (decimal?)5m }, new { amount = 200m, outside_amount = (decimal?)null } },
+                basic_information = new object[0],
+                boq = new object[0],
+                expense_category = new object[0]
+            });
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("  300  5  105  ", pdf);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using braberio.Models;
 using braberio.Models.Personnel;
@@ -204,6 +205,12 @@ namespace braberio.Tests
             Assert.Equal("2/term_2_year1", sheet.Cell("D6").GetString());
             Assert.Equal("course2", sheet.Cell("B9").GetString());
             Assert.Equal("210", sheet.Cell("J11").GetString());
+
+            // A major of more than ten rows still shows its name beside them.
+            var body = Sample.Of<teaching_fee_extra>();
+            body.data[0].datadetail = Enumerable.Range(1, 11).Select(n => Sample.Of<teaching_fee_extra_datadetail>(n)).ToList();
+            sheet = await Sheet("/reports/teaching_fee_extra/xlsx", body);
+            Assert.Equal(("major1", "major2"), (sheet.Cell("K8").GetString(), sheet.Cell("K19").GetString()));
         }
     }
 
@@ -274,6 +281,12 @@ namespace braberio.Tests
             Assert.Equal("prefix1first_name_th1", sheet.Cell("C10").GetString());
             Assert.Equal("120", sheet.Cell("P9").GetString());
             Assert.Equal("119", sheet.Cell("P10").GetString());
+
+            // A total row between the details keeps its own row.
+            var body = Sample.Of<personnel_salary_government_root>();
+            body.personnel_salary_government[0].personnel_salary_deltails[1].first_name_th = "รวม";
+            sheet = await Sheet("/reports/personnel_salary_government/xlsx", body);
+            Assert.Equal(("รวม", "219", "agency_category_name2"), (sheet.Cell("A11").GetString(), sheet.Cell("P11").GetString(), sheet.Cell("C12").GetString()));
         }
     }
 

@@ -40,27 +40,28 @@ namespace braberio.Controllers
                 {
                     if (item.usage_per_target != null)
                     {
-                        var sum_year1 = item.usage_per_target.Where(d => d.used_year == d.used_year).Sum(o => o.used_year);
+                        var usage_per_target = building_fours.building_type.Where(t => t.usage_per_target != null).SelectMany(t => t.usage_per_target);
+                        var sum_year1 = usage_per_target.Where(d => d.used_year == d.used_year).Sum(o => o.used_year);
                         building_fours.sum_year1 = sum_year1;
 
-                        var sum_year2 = item.usage_per_target.Where(d => d.year1 == d.year1).Sum(o => o.year1);
+                        var sum_year2 = usage_per_target.Where(d => d.year1 == d.year1).Sum(o => o.year1);
                         building_fours.sum_year2 = sum_year2;
 
 
-                        var sum_year3 = item.usage_per_target.Where(d => d.year2 == d.year2).Sum(o => o.year2);
+                        var sum_year3 = usage_per_target.Where(d => d.year2 == d.year2).Sum(o => o.year2);
                         building_fours.sum_year3 = sum_year3;
 
 
 
-                        var sum_year4 = item.usage_per_target.Where(d => d.year3 == d.year3).Sum(o => o.year3);
+                        var sum_year4 = usage_per_target.Where(d => d.year3 == d.year3).Sum(o => o.year3);
                         building_fours.sum_year4 = sum_year4;
 
 
-                        var sum_year5 = item.usage_per_target.Where(d => d.year4 == d.year4).Sum(o => o.year4);
+                        var sum_year5 = usage_per_target.Where(d => d.year4 == d.year4).Sum(o => o.year4);
                         building_fours.sum_year5 = sum_year5;
 
 
-                        var sum_year6 = item.usage_per_target.Where(d => d.year5 == d.year5).Sum(o => o.year5);
+                        var sum_year6 = usage_per_target.Where(d => d.year5 == d.year5).Sum(o => o.year5);
                         building_fours.sum_year6 = sum_year6;
                     }
 
@@ -76,7 +77,7 @@ namespace braberio.Controllers
                             var Sum_outside_amount = building_fours.budget_limit.Where(d => d.outside_amount == d.outside_amount).Sum(o => o.outside_amount);
                             building_fours.outside_amount = Sum_outside_amount;
                         }
-                        if (item.outside_amount == null)
+                        if (building_fours.budget_limit.All(d => d.outside_amount == null))
                         {
                             building_fours.outside_amount = null;
                         }
@@ -218,7 +219,6 @@ namespace braberio.Controllers
                 switch (type)
                 {
                     case "view":
-                        return File(stream, "application/pdf");
                     case "pdf":
                         var pdfExport = new FastReport.Export.Pdf.PDFExport();
                         report.Export(pdfExport, stream);

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Mvc;
 using Swashbuckle.AspNetCore.Annotations;
 using System.IO;
 using System.Data;
+using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Cors;
 using braberio.Models;
 using FastReport;
@@ -80,7 +81,7 @@ namespace braberio.Controllers
                     }
                     else
                     {
-                        _hr.total1 = num1_total;
+                        _hr.total1 = Regex.Replace(num1_total, @"\B(?=(\d{3})+(?!\d))", ",");
                     }
 
                     if (!data.position_manage_salary.HasValue)
@@ -130,10 +131,10 @@ namespace braberio.Controllers
                     }
                     else
                     {
-                        _hr.total2 = num2_total;
+                        _hr.total2 = Regex.Replace(num2_total, @"\B(?=(\d{3})+(?!\d))", ",");
                     }
                 }
-                if (!data.compensation.HasValue)
+                if (!_hr.data.Any(d => d.compensation.HasValue))
                 {
                     _hr.total2 = null;
                 }
@@ -228,7 +229,7 @@ namespace braberio.Controllers
                     }
                     else
                     {
-                        _hr.total1 = num1_total;
+                        _hr.total1 = Regex.Replace(num1_total, @"\B(?=(\d{3})+(?!\d))", ",");
                     }
 
                     if (!data.position_academic_salary.HasValue)
@@ -278,10 +279,10 @@ namespace braberio.Controllers
                     }
                     else
                     {
-                        _hr.total2 = num2_total;
+                        _hr.total2 = Regex.Replace(num2_total, @"\B(?=(\d{3})+(?!\d))", ",");
                     }
                 }
-                if (!data.compensation.HasValue)
+                if (!_hr.data.Any(d => d.compensation.HasValue))
                 {
                     _hr.total2 = null;
                 }
@@ -376,7 +377,7 @@ namespace braberio.Controllers
                     }
                     else
                     {
-                        _hr.total1 = num1_total;
+                        _hr.total1 = Regex.Replace(num1_total, @"\B(?=(\d{3})+(?!\d))", ",");
                     }
 
                     if (!data.position_profession_salary.HasValue)
@@ -426,10 +427,10 @@ namespace braberio.Controllers
                     }
                     else
                     {
-                        _hr.total2 = num2_total;
+                        _hr.total2 = Regex.Replace(num2_total, @"\B(?=(\d{3})+(?!\d))", ",");
                     }
                 }
-                if (!data.compensation.HasValue)
+                if (!_hr.data.Any(d => d.compensation.HasValue))
                 {
                     _hr.total2 = null;
                 }

@@ -32,10 +32,10 @@ namespace braberio.Controllers
             {
                 if (item.count != null)
                 {
-                    int totalCount = personnel_summarys.personnel_types.Select(r => r.count).Sum(t => t.Value);
+                    int totalCount = personnel_summarys.personnel_types.Select(r => r.count).Sum(t => t.GetValueOrDefault());
                     personnel_summarys.total_pertype = totalCount;
                 }else{
-                    return null;
+                    continue;
 
                 }
             }

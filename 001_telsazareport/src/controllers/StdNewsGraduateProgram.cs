@@ -115,7 +115,7 @@ namespace braberio.Controllers
                 var ph1 = dataDetail.ph_degree_science + dataDetail.master_science;
                 var ph2 = dataDetail.ph_degree_social + dataDetail.master_social;
                 var ph3 = dataDetail.ph_degree_science + dataDetail.master_science;
-                var ph4 = dataDetail.ph_degree_science + dataDetail.master_science + dataDetail.ph_degree_social + dataDetail.master_social;
+                var ph4 = dataDetail.ph_degree_science + dataDetail.ph_master_science + dataDetail.master_science + dataDetail.ph_degree_social + dataDetail.ph_master_social + dataDetail.master_social;
 
                 dataDetail.ph_total = dataDetail.ph_degree_science + dataDetail.ph_degree_social; //6
                 dataDetail.ph_master_total = dataDetail.ph_master_science + dataDetail.ph_master_social; //7
@@ -129,19 +129,22 @@ namespace braberio.Controllers
                 dataDetail.total7 = total5_cal; //7
                 dataDetail.total8 = total6_cal; //8
                 dataDetail.total9 = total5_cal + total6_cal; //9
-                dataDetail.sum_degree_science = dataDetail.ph_degree_science + dataDetail.master_science; //10
-                dataDetail.sum_degree_social = dataDetail.ph_degree_social + dataDetail.master_social; //11
-                dataDetail.total10 = dataDetail.total1 + dataDetail.total7; //14
-                dataDetail.total11 = dataDetail.total2 + dataDetail.total8; //18
+                dataDetail.sum_degree_science = dataDetail.ph_degree_science + dataDetail.ph_master_science + dataDetail.master_science; //10
+                dataDetail.sum_degree_social = dataDetail.ph_degree_social + dataDetail.ph_master_social + dataDetail.master_social; //11
+                dataDetail.total10 = dataDetail.total1 + dataDetail.total4 + dataDetail.total7; //14
+                dataDetail.total11 = dataDetail.total2 + dataDetail.total5 + dataDetail.total8; //18
                 dataDetail.sum_degree = ph4; //12
                 dataDetail.total12 = dataDetail.total10 + dataDetail.total11; //19
-                var cal1 = dataDetail.ph_degree_science + dataDetail.master_science;
-                var percent1 = cal1 * percentSign / (dataDetail.sum_degree_science + dataDetail.sum_degree_social);
-                dataDetail.sum_percentage_science = percent1;
+                if (dataDetail.sum_degree_science + dataDetail.sum_degree_social != 0)
+                {
+                    var cal1 = dataDetail.ph_degree_science + dataDetail.ph_master_science + dataDetail.master_science;
+                    var percent1 = cal1 * percentSign / (dataDetail.sum_degree_science + dataDetail.sum_degree_social);
+                    dataDetail.sum_percentage_science = percent1;
 
-                var cal2 = dataDetail.ph_degree_social + dataDetail.master_social;
-                var percent2 = cal2 * percentSign / (dataDetail.sum_degree_science + dataDetail.sum_degree_social);
-                dataDetail.sum_percentage_social = percent2;
+                    var cal2 = dataDetail.ph_degree_social + dataDetail.ph_master_social + dataDetail.master_social;
+                    var percent2 = cal2 * percentSign / (dataDetail.sum_degree_science + dataDetail.sum_degree_social);
+                    dataDetail.sum_percentage_social = percent2;
+                }
 
                 var p1 = dataDetail.total10 * percentSign  / dataDetail.total12;
                 dataDetail.total13 = p1;
@@ -231,13 +234,16 @@ namespace braberio.Controllers
                 dataDetail.total11 = dataDetail.total3 + dataDetail.total7;
                 dataDetail.total12 = dataDetail.total9 + dataDetail.total10 + dataDetail.total11;
 
-                var sum_percentage_science = dataDetail.ph_degree_science + dataDetail.ph_master_degree_science + dataDetail.master_science;
-                var percentage_science = sum_percentage_science * percentSign / (dataDetail.science_total + dataDetail.social_total);
-                dataDetail.sum_percentage_science = percentage_science;
+                if (dataDetail.science_total + dataDetail.social_total != 0)
+                {
+                    var sum_percentage_science = dataDetail.ph_degree_science + dataDetail.ph_master_degree_science + dataDetail.master_science;
+                    var percentage_science = sum_percentage_science * percentSign / (dataDetail.science_total + dataDetail.social_total);
+                    dataDetail.sum_percentage_science = percentage_science;
 
-                var sum_percentage_social = dataDetail.ph_degree_social + dataDetail.ph_master_degree_social + dataDetail.master_social;
-                var percentage_social = sum_percentage_social * percentSign / (dataDetail.science_total + dataDetail.social_total);
-                dataDetail.sum_percentage_social = percentage_social;
+                    var sum_percentage_social = dataDetail.ph_degree_social + dataDetail.ph_master_degree_social + dataDetail.master_social;
+                    var percentage_social = sum_percentage_social * percentSign / (dataDetail.science_total + dataDetail.social_total);
+                    dataDetail.sum_percentage_social = percentage_social;
+                }
 
                 if (dataDetail.total4 != 0 && dataDetail.total12 != 0)
                 {

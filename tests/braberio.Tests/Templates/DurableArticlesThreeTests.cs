@@ -10,6 +10,10 @@ namespace braberio.Tests
         public DurableArticlesThreeTests(WebApplicationFactory<Program> factory) : base(factory) { }
 
         [Fact]
-        public Task DurableArticlesThree() => Prints("/reports/durable_articles_three/csv", Sample.Of<Models.durable_articles_three>(), "list2", "308");
+        public async Task DurableArticlesThree()
+        {
+            await Prints("/reports/durable_articles_three/csv", Sample.Of<Models.durable_articles_three>(), "list2", "308");
+            await Prints("/reports/durable_articles_three/view", Sample.Of<Models.durable_articles_three>(), "%PDF", "list2", "308");
+        }
     }
 }

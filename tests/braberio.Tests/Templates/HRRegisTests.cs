@@ -9,6 +9,21 @@ namespace braberio.Tests
     {
         public HRRegisTests(WebApplicationFactory<Program> factory) : base(factory) { }
 
+        // Salaries that add up to six digits, and a last row with no compensation.
+        [Theory]
+        [InlineData("hr_position_manage")]
+        [InlineData("hr_position_academic")]
+        [InlineData("hr_position_profession")]
+        public Task HrPositionTotalsGroupThousandsAndKeepCompensation(string route)
+        {
+            var body = Sample.Of<Models.Hrregister.hr_position_manage>();
+            foreach (var row in body.data)
+                row.position_manage_salary = row.position_academic_salary = row.position_profession_salary = 60000;
+            body.data[0].compensation = 7000;
+            body.data[1].compensation = null;
+            return Prints("/reports/" + route + "/csv", body, "\"๑๒๐,๐๐๐\",\"๗,๐๐๐\"\r\n");
+        }
+
         [Fact]
         public Task HrPositionManage() => Prints("/reports/hr_position_manage/csv", Sample.Of<Models.Hrregister.hr_position_manage>(), "position_name2", "๓๐๔", "๓๑๐", "๑๐๒");
 

@@ -10,6 +10,10 @@ namespace braberio.Tests
         public InvestmentEquipmentReportTests(WebApplicationFactory<Program> factory) : base(factory) { }
 
         [Fact]
-        public Task InvestmentEquipmentReport() => Prints("/reports/investment_equipment_report/csv", Sample.Of<Models.durable_articles_three>(), "list2", "308");
+        public async Task InvestmentEquipmentReport()
+        {
+            await Prints("/reports/investment_equipment_report/csv", Sample.Of<Models.durable_articles_three>(), "list2", "308");
+            await Prints("/reports/investment_equipment_report/view", Sample.Of<Models.durable_articles_three>(), "%PDF", "list2", "308");
+        }
     }
 }

@@ -10,7 +10,14 @@ namespace braberio.Tests
         public PersonnelControllerTemplateTests(WebApplicationFactory<Program> factory) : base(factory) { }
 
         [Fact]
-        public Task PersonnelSummary() => Prints("/reports/personnel_summary/csv", Sample.Of<Models.Hr.personnel_summary>(), "qualification_name2", "304");
+        public async Task PersonnelSummary()
+        {
+            var body = Sample.Of<Models.Hr.personnel_summary>();
+            await Prints("/reports/personnel_summary/csv", body, "qualification_name2", "data_date1,304\r\n");
+            // A type with no count adds nothing to the total.
+            body.personnel_types[1].count = null;
+            await Prints("/reports/personnel_summary/csv", body, "data_date1,102\r\n");
+        }
 
         [Fact]
         public Task ManPower() => Prints("/reports/man_power/csv", Sample.List<Models.Hr.man_power>(), "no2");

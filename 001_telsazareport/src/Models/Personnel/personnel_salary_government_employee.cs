@@ -52,8 +52,8 @@ namespace braberio.Models.Personnel
     public class t_personnel_salary_government_employee_deltail
     {
         [Key]
-        public Guid? personnel_salary_government_employee_uid { get; set; }
         public Guid? personnel_salary_government_employee_deltail_uid { get; set; }
+        public Guid? personnel_salary_government_employee_uid { get; set; }
         public string manpower { get; set; }
         public string full_name { get; set; }
         public string first_name_th { get; set; }

@@ -50,7 +50,6 @@ namespace braberio.Controllers
             switch (type)
             {
                 case "view":
-                    return File(stream, "application/pdf");
                 case "pdf":
                     FastReport.Export.Pdf.PDFExport pdfExport = new FastReport.Export.Pdf.PDFExport();
                     report.Export(pdfExport, stream);

@@ -46,8 +46,6 @@ namespace braberio.Controllers
             switch (type)
             {
                 case "view":
-                    return File(stream, "application/pdf");
-
                 case "pdf":
                     PDFExport pdf = new PDFExport();
                     report.Export(pdf, stream);

@@ -1122,7 +1122,7 @@ namespace braberio.Controllers
                                 ws1.Range(ws1.Cell(row_count1,1), ws1.Cell(row_count1, 4)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Center;
                                 ws1.Range(ws1.Cell(row_count1,16), ws1.Cell(row_count1, 59)).Style.Alignment.Horizontal = XLAlignmentHorizontalValues.Right;
                                 ws1.Range(ws1.Cell(row_count1,16), ws1.Cell(row_count1, 59)).Style.NumberFormat.SetFormat("#,#");
-
+                                row_count1++;
 
                             }
 

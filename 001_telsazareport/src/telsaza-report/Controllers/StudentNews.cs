@@ -47,6 +47,9 @@ namespace braberio.Controllers
                 {
                     test.sum_percentage = (test.bachelors_degree * ((decimal)default_value)) / total1;
                 }
+            }
+            foreach (student_news_faculty_detail test in data)
+            {
                 var total2 = data.Where(d => d.sum_percentage == d.sum_percentage).Sum(o => o.sum_percentage); ;
                 test.total2 = total2;
             }
@@ -119,7 +122,9 @@ namespace braberio.Controllers
                 {
                     test.sum_percentage_social = (test.bachelors_degree_social * ((decimal)default_value)) / test.bachelors_degree_total;
                 }
-
+            }
+            foreach (student_news_area_detail test in data)
+            {
                 var total3 = data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total).Sum(o => o.bachelors_degree_total); ;
                 var total4 = data.Where(d => d.sum_percentage_science == d.sum_percentage_science).Sum(o => o.sum_percentage_science); ;
                 var total5 = data.Where(d => d.sum_percentage_social == d.sum_percentage_social).Sum(o => o.sum_percentage_social); ;
@@ -197,7 +202,9 @@ namespace braberio.Controllers
                 {
                     test.sum_percentage_social = (test.bachelors_degree_social * ((decimal)default_value)) / test.bachelors_degree_total;
                 }
-
+            }
+            foreach (student_news_area_detail test in data)
+            {
                 var total3 = data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total).Sum(o => o.bachelors_degree_total); ;
                 var total4 = data.Where(d => d.sum_percentage_science == d.sum_percentage_science).Sum(o => o.sum_percentage_science); ;
                 var total5 = data.Where(d => d.sum_percentage_social == d.sum_percentage_social).Sum(o => o.sum_percentage_social); ;
@@ -265,7 +272,7 @@ namespace braberio.Controllers
             foreach (student_news_year_detail test in data)
             {
 
-                if (test.bachelors_degree_science1 != 0 && test.bachelors_degree_social1 != 0)
+                if (test.bachelors_degree_science1 != 0 || test.bachelors_degree_social1 != 0)
                 {
                     test.bachelors_degree_total1 = test.bachelors_degree_science1 + test.bachelors_degree_social1;
                 }
@@ -279,7 +286,7 @@ namespace braberio.Controllers
                     test.bachelors_degree_total1 = test.bachelors_degree_science1;
                     test.bachelors_degree_total2 = test.bachelors_degree_science2;
                 }
-                if (test.bachelors_degree_science2 != 0 && test.bachelors_degree_social2 != 0)
+                if (test.bachelors_degree_science2 != 0 || test.bachelors_degree_social2 != 0)
                 {
                     test.bachelors_degree_total2 = test.bachelors_degree_science2 + test.bachelors_degree_social2;
                 }
@@ -308,10 +315,9 @@ namespace braberio.Controllers
                 {
                     test.sum_percentage_social = null;
                 }
-
-
-
-
+            }
+            foreach (student_news_year_detail test in data)
+            {
                 var total3 = data.Where(d => d.bachelors_degree_total1 == d.bachelors_degree_total1).Sum(o => o.bachelors_degree_total1); ;
                 var total4 = data.Where(d => d.bachelors_degree_science2 == d.bachelors_degree_science2).Sum(o => o.bachelors_degree_science2); ;
                 var total5 = data.Where(d => d.bachelors_degree_social2 == d.bachelors_degree_social2).Sum(o => o.bachelors_degree_social2); ;

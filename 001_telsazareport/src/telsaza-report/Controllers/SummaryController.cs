@@ -882,7 +882,7 @@ namespace braberio.Controllers
                     {
                         d.sum1 = sum1;
                     }
-                    if (d1.quantity == null)
+                    if (d.page_1_detail.All(x => x.quantity == null))
                     {
                         d.sum1 = 0;
                     }
@@ -890,7 +890,7 @@ namespace braberio.Controllers
                     {
                         d.sum2 = sum2;
                     }
-                    if (d1.unit_price == null)
+                    if (d.page_1_detail.All(x => x.unit_price == null))
                     {
                         d.sum2 = 0;
                     }
@@ -898,7 +898,7 @@ namespace braberio.Controllers
                     {
                         d.sum3 = sum3;
                     }
-                    if (d1.amount == null)
+                    if (d.page_1_detail.All(x => x.amount == null))
                     {
                         d.sum3 = 0;
                     }

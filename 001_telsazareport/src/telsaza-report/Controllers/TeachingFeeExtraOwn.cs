@@ -246,6 +246,10 @@ namespace braberio.Controllers
                         {
                             worksheet.Range(worksheet.Cell(position, position_merge), worksheet.Cell(position + 9, position_merge)).Merge().Value = fr.major;
                         }
+                        if (count > 10)
+                        {
+                            worksheet.Range(worksheet.Cell(position, position_merge), worksheet.Cell(position + count - 1, position_merge)).Merge().Value = fr.major;
+                        }
 
                         foreach (var temp in fr.datadetail)
                         {

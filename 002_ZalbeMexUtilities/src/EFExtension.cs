@@ -64,7 +64,7 @@ namespace SeldeRia.Utilities
                                         {
                                             if (iprop.GetValue(itemSource) is IList itemListSource && iprop.GetValue(itemDestination) is IList itemListDestination)
                                             {
-                                                if (itemListDestination != null && itemListSource != null && itemListSource != null && itemListDestination != null)
+                                                if (itemListDestination != null && itemListSource != null)
                                                 {
                                                     foreach (var imitemDestination in itemListDestination)
                                                     {
@@ -171,7 +171,7 @@ namespace SeldeRia.Utilities
                                         {
                                             if (iprop.GetValue(itemSource) is IList itemListSource && iprop.GetValue(itemDestination) is IList itemListDestination)
                                             {
-                                                if (itemListDestination != null && itemListSource != null && itemListSource != null && itemListDestination != null)
+                                                if (itemListDestination != null && itemListSource != null)
                                                 {
                                                     foreach (var imitemDestination in itemListDestination)
                                                     {
@@ -291,7 +291,7 @@ namespace SeldeRia.Utilities
                                         {
                                             if (iprop.GetValue(itemSource) is IEnumerable itemListSource && iprop.GetValue(itemDestination) is IEnumerable itemListDestination)
                                             {
-                                                if (itemListDestination != null && itemListSource != null && itemListSource != null && itemListDestination != null)
+                                                if (itemListDestination != null && itemListSource != null)
                                                 {
                                                     foreach (var imitemDestination in itemListDestination)
                                                     {

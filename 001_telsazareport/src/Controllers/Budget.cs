@@ -25,21 +25,16 @@ namespace braberio.Controllers {
         [HttpPost]
         [Route ("reports/budget_report/{type}")]
         [ApiExplorerSettings (GroupName = "reports")]
-        public IActionResult GetSum1Report (
+        public IActionResult GetBudgetReport (
             [FromRoute] string type,
             [FromBody] List<budget_report> budget_reports
         ) {
             foreach (var item in budget_reports) {
-                var Sum1 = budget_reports.Sum (g => int.Parse (g.salaya));
-                item.sum1 = Sum1;
-                var Sum2 = budget_reports.Sum (g => int.Parse (g.bophitphimuk));
-                item.sum2 = Sum2;
-                var Sum3 = budget_reports.Sum (g => int.Parse (g.pohchang));
-                item.sum3 = Sum3;
-                var Sum4 = budget_reports.Sum (g => int.Parse (g.klai_kangwon));
-                item.sum4 = Sum4;
-                var Sum5 = budget_reports.Sum (g => int.Parse (g.total));
-                item.sum5 = Sum5;
+                item.sum1 = budget_reports.Sum (g => int.Parse (g.salaya));
+                item.sum2 = budget_reports.Sum (g => int.Parse (g.bophitphimuk));
+                item.sum3 = budget_reports.Sum (g => int.Parse (g.pohchang));
+                item.sum4 = budget_reports.Sum (g => int.Parse (g.klai_kangwon));
+                item.sum5 = budget_reports.Sum (g => int.Parse (g.total));
             }
             var report = new Report ();
             report.Load (_setting.report_path + "budget_report.frx");

@@ -29,7 +29,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/building_four/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-            public IActionResult GetHrReport (
+            public IActionResult GetBuildingFourReport (
                 [FromRoute] string type,
                 [FromBody] Models.building_four building_fours
            )

@@ -25,7 +25,7 @@ namespace braberio.Controllers
         }
         [HttpPost("reports/durable_articles_three/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHrReport([FromRoute] string type, [FromBody] durable_articles_three durable_articles_threes)
+        public IActionResult GetDurableArticlesThreeReport([FromRoute] string type, [FromBody] durable_articles_three durable_articles_threes)
         {
             decimal? totalamount = durable_articles_threes.data
               .Where(d => d.amount == d.amount).Sum(o => o.amount);

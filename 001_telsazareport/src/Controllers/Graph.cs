@@ -35,7 +35,7 @@ namespace braberio.Controllers
 
         [HttpPost("graph/passer_join_project_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum1Report([FromRoute] String type, [FromBody] List<passer_join_project_graph> reports)
+        public IActionResult GetPasserJoinProjectGraphReport([FromRoute] String type, [FromBody] List<passer_join_project_graph> reports)
         {
 
             Report report = new Report();
@@ -72,7 +72,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/train_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum2Report([FromRoute] String type, [FromBody] List<train_graph> graph)
+        public IActionResult GetTrainGraphReport([FromRoute] String type, [FromBody] List<train_graph> graph)
         {
 
             Report report = new Report();
@@ -109,7 +109,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/person_study_leave_scholarships_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum3Report([FromRoute] String type, [FromBody] List<person_study_leave_scholarships_graph> graph)
+        public IActionResult GetPersonStudyLeaveScholarshipsGraphReport([FromRoute] String type, [FromBody] List<person_study_leave_scholarships_graph> graph)
         {
 
             Report report = new Report();
@@ -146,7 +146,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/student_graduation_notification_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum4Report([FromRoute] String type, [FromBody] List<student_graduation_notification_graph> graph)
+        public IActionResult GetStudentGraduationNotificationGraphReport([FromRoute] String type, [FromBody] List<student_graduation_notification_graph> graph)
         {
 
             Report report = new Report();
@@ -183,7 +183,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/student_not_graduate_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum5Report([FromRoute] String type, [FromBody] List<student_not_graduate_graph> graph)
+        public IActionResult GetStudentNotGraduateGraphReport([FromRoute] String type, [FromBody] List<student_not_graduate_graph> graph)
         {
 
             Report report = new Report();
@@ -220,7 +220,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/study_results_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum6Report([FromRoute] String type, [FromBody] List<study_results> graph)
+        public IActionResult GetStudyResultsGraphReport([FromRoute] String type, [FromBody] List<study_results> graph)
         {
 
             Report report = new Report();
@@ -257,7 +257,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/person_request_extend/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum7Report([FromRoute] String type, [FromBody] List<person_request_extend> graph)
+        public IActionResult GetPersonRequestExtendReport([FromRoute] String type, [FromBody] List<person_request_extend> graph)
         {
 
             Report report = new Report();
@@ -294,7 +294,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/person_return_perform_duties/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum8Report([FromRoute] String type, [FromBody] List<person_return_perform_duties> graph)
+        public IActionResult GetPersonReturnPerformDutiesReport([FromRoute] String type, [FromBody] List<person_return_perform_duties> graph)
         {
 
             Report report = new Report();
@@ -331,7 +331,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/academic_position_leave_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum9Report([FromRoute] String type, [FromBody] List<academic_position_leave_graph> graph)
+        public IActionResult GetAcademicPositionLeaveGraphReport([FromRoute] String type, [FromBody] List<academic_position_leave_graph> graph)
         {
 
             Report report = new Report();
@@ -368,7 +368,7 @@ namespace braberio.Controllers
         }
         [HttpPost("graph/summary_academic_position_leave_graph/{type}")]
         [ApiExplorerSettings(GroupName = "graph")]
-        public IActionResult GetSum10Report([FromRoute] String type, [FromBody] List<summary_academic_position_leave_graph> graph)
+        public IActionResult GetSummaryAcademicPositionLeaveGraphReport([FromRoute] String type, [FromBody] List<summary_academic_position_leave_graph> graph)
         {
 
             Report report = new Report();

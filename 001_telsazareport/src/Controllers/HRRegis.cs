@@ -36,7 +36,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_position_manage/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr1Report([FromRoute] string type, [FromBody] hr_position_manage _hr)
+        public IActionResult GetHrPositionManageReport([FromRoute] string type, [FromBody] hr_position_manage _hr)
         {
             foreach (var data in _hr.data)
             {
@@ -183,7 +183,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_position_academic/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr2Report([FromRoute] string type, [FromBody] hr_position_manage _hr)
+        public IActionResult GetHrPositionAcademicReport([FromRoute] string type, [FromBody] hr_position_manage _hr)
         {
             foreach (var data in _hr.data)
             {
@@ -331,7 +331,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_position_profession/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr3Report([FromRoute] string type, [FromBody] hr_position_manage _hr)
+        public IActionResult GetHrPositionProfessionReport([FromRoute] string type, [FromBody] hr_position_manage _hr)
         {
             foreach (var data in _hr.data)
             {
@@ -480,7 +480,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_discipline/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr4Report([FromRoute] string type, [FromBody] hr_discipline _hr)
+        public IActionResult GetHrDisciplineReport([FromRoute] string type, [FromBody] hr_discipline _hr)
         {
 
             var items = new List<hr_discipline> { _hr };
@@ -525,7 +525,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_attend/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr5Report([FromRoute] string type, [FromBody] hr_attend _hr)
+        public IActionResult GetHrAttendReport([FromRoute] string type, [FromBody] hr_attend _hr)
         {
 
             var items = new List<hr_attend> { _hr };
@@ -571,7 +571,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_retire/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr6Report([FromRoute] string type, [FromBody] hr_attend _hr)
+        public IActionResult GetHrRetireReport([FromRoute] string type, [FromBody] hr_attend _hr)
         {
 
             var items = new List<hr_attend> { _hr };
@@ -617,7 +617,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_contract_history/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr7Report([FromRoute] string type, [FromBody] List<hr_contract_history> _hr)
+        public IActionResult GetHrContractHistoryReport([FromRoute] string type, [FromBody] List<hr_contract_history> _hr)
         {
             var report = new Report();
             report.Load(_setting.report_path + "hr_contract_history.frx");
@@ -660,7 +660,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_insignia/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr8Report([FromRoute] string type, [FromBody] List<hr_insignia> _hr)
+        public IActionResult GetHrInsigniaReport([FromRoute] string type, [FromBody] List<hr_insignia> _hr)
         {
             var report = new Report();
             report.Load(_setting.report_path + "hr_insignia.frx");
@@ -702,38 +702,30 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_askfor_insignia/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr9Report([FromRoute] string type, [FromBody] hr_askfor_insignia _hr)
+        public IActionResult GetHrAskforInsigniaReport([FromRoute] string type, [FromBody] hr_askfor_insignia _hr)
         {
-            var num2_test = _hr.insignia_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-            _hr.insignia_date = num2_test;
+            _hr.insignia_date = _hr.insignia_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
-            var num3_test = _hr.note_insignia_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-            _hr.note_insignia_date = num3_test;
+            _hr.note_insignia_date = _hr.note_insignia_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
-            var num4_test = _hr.year.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-            _hr.year = num4_test;
+            _hr.year = _hr.year.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
             foreach (var data in _hr.data)
             {
                 foreach (var data_detail in data.data_detail)
                 {
 
-                    var num_id_card = data_detail.id_card.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-                    data_detail.id_card = num_id_card;
+                    data_detail.id_card = data_detail.id_card.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
 
-                    var num_insignia_start_date = data_detail.insignia_start_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-                    data_detail.insignia_start_date = num_insignia_start_date;
+                    data_detail.insignia_start_date = data_detail.insignia_start_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
-                    var num_insignia_receive_date = data_detail.insignia_receive_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-                    data_detail.insignia_receive_date = num_insignia_receive_date;
+                    data_detail.insignia_receive_date = data_detail.insignia_receive_date.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
 
-                    var num_note = data_detail.note.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-                    data_detail.note = num_note;
+                    data_detail.note = data_detail.note.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
-                    var num_p_c_p = data_detail.position_current_past.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
-                    data_detail.position_current_past = num_p_c_p;
+                    data_detail.position_current_past = data_detail.position_current_past.Replace('0', '๐').Replace('1', '๑').Replace('2', '๒').Replace('3', '๓').Replace('4', '๔').Replace('5', '๕').Replace('6', '๖').Replace('7', '๗').Replace('8', '๘').Replace('9', '๙');
 
                     if (data_detail.salary.HasValue)
                     {
@@ -812,7 +804,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_summary_leave/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr9Report([FromRoute] string type, [FromBody] List<hr_summary_leave> _hr)
+        public IActionResult GetHrSummaryLeaveReport([FromRoute] string type, [FromBody] List<hr_summary_leave> _hr)
         {
             var report = new Report();
             report.Load(_setting.report_path + "hr_summary_leave.frx");
@@ -855,7 +847,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_leave_statistics/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr10Report([FromRoute] string type, [FromBody] List<hr_summary_leave> _hr)
+        public IActionResult GetHrLeaveStatisticsReport([FromRoute] string type, [FromBody] List<hr_summary_leave> _hr)
         {
             var report = new Report();
             report.Load(_setting.report_path + "hr_leave_statistics.frx");
@@ -897,7 +889,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_summary_leave_agency/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr11Report([FromRoute] string type, [FromBody] hr_summary_leave_agency _hr)
+        public IActionResult GetHrSummaryLeaveAgencyReport([FromRoute] string type, [FromBody] hr_summary_leave_agency _hr)
         {
 
             var items = new List<hr_summary_leave_agency> { _hr };
@@ -945,7 +937,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/hr_summary_study_leave/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr12Report([FromRoute] string type, [FromBody] List<hr_summary_study_leave> _hr)
+        public IActionResult GetHrSummaryStudyLeaveReport([FromRoute] string type, [FromBody] List<hr_summary_study_leave> _hr)
         {
             var report = new Report();
             report.Load(_setting.report_path + "hr_summary_study_leave.frx");

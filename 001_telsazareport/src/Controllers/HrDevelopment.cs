@@ -27,7 +27,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/passer_join_project/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr1Report([FromRoute] string type,
+        public IActionResult GetPasserJoinProjectReport([FromRoute] string type,
                                            [FromBody] List<passer_join_project> _hr)
         {
             //Load report
@@ -80,7 +80,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/passer_join_project_agency/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr2Report([FromRoute] string type,
+        public IActionResult GetPasserJoinProjectAgencyReport([FromRoute] string type,
                                            [FromBody] List<passer_join_project_agency> _hr)
         {
             //Load report
@@ -133,7 +133,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/passer_join_project_person/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr3Report([FromRoute] string type,
+        public IActionResult GetPasserJoinProjectPersonReport([FromRoute] string type,
             [FromBody] List<passer_join_project_agency> _hr)
         {
             //Load report
@@ -186,7 +186,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/person_academic_supportlines/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr4Report([FromRoute] string type,
+        public IActionResult GetPersonAcademicSupportlinesReport([FromRoute] string type,
             [FromBody] List<person_academic_and_supportlines> _hr)
         {
             //Load report
@@ -239,7 +239,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/person_study_leave_scholarships/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr5Report([FromRoute] string type,
+        public IActionResult GetPersonStudyLeaveScholarshipsReport([FromRoute] string type,
            [FromBody] List<person_study_leave_scholarships> _hr)
         {
             //Load report
@@ -294,16 +294,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/study_leave_scholarships_year/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr6Report([FromRoute] string type, [FromBody] study_leave_scholarships_year _hr)
+        public IActionResult GetStudyLeaveScholarshipsYearReport([FromRoute] string type, [FromBody] study_leave_scholarships_year _hr)
         {
             //Load report
-            List<study_leave_scholarships_year>  udt = new List<study_leave_scholarships_year>() { _hr };
+            List<study_leave_scholarships_year>  dataSource = new List<study_leave_scholarships_year>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "study_leave_scholarships_year.frx");
 
             // register your data
-            report.RegisterData(udt, "study_leave_scholarships_year");
+            report.RegisterData(dataSource, "study_leave_scholarships_year");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -349,16 +349,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/return_perform_duties_year/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr7Report([FromRoute] string type, [FromBody] return_perform_duties_year _hr)
+        public IActionResult GetReturnPerformDutiesYearReport([FromRoute] string type, [FromBody] return_perform_duties_year _hr)
         {
             //Load report
-            List<return_perform_duties_year>  udt = new List<return_perform_duties_year>() { _hr };
+            List<return_perform_duties_year>  dataSource = new List<return_perform_duties_year>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "return_perform_duties_year.frx");
 
             // register your data
-            report.RegisterData(udt, "return_perform_duties_year");
+            report.RegisterData(dataSource, "return_perform_duties_year");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -404,16 +404,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/study_leave_expand_study_period/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr8Report([FromRoute] string type, [FromBody] study_leave_expand_study_period _hr)
+        public IActionResult GetStudyLeaveExpandStudyPeriodReport([FromRoute] string type, [FromBody] study_leave_expand_study_period _hr)
         {
             //Load report
-            List<study_leave_expand_study_period>  udt = new List<study_leave_expand_study_period>() { _hr };
+            List<study_leave_expand_study_period>  dataSource = new List<study_leave_expand_study_period>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "study_leave_expand_study_period.frx");
 
             // register your data
-            report.RegisterData(udt, "study_leave_expand_study_period");
+            report.RegisterData(dataSource, "study_leave_expand_study_period");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -459,16 +459,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/study_report/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr9Report([FromRoute] string type, [FromBody] study_report _hr)
+        public IActionResult GetStudyReport([FromRoute] string type, [FromBody] study_report _hr)
         {
             //Load report
-            List<study_report>  udt = new List<study_report>() { _hr };
+            List<study_report>  dataSource = new List<study_report>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "study_report.frx");
 
             // register your data
-            report.RegisterData(udt, "study_report");
+            report.RegisterData(dataSource, "study_report");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -514,16 +514,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/summary_graduation_notification/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr10Report([FromRoute] string type, [FromBody] summary_graduation_notification _hr)
+        public IActionResult GetSummaryGraduationNotificationReport([FromRoute] string type, [FromBody] summary_graduation_notification _hr)
         {
             //Load report
-            List<summary_graduation_notification>  udt = new List<summary_graduation_notification>() { _hr };
+            List<summary_graduation_notification>  dataSource = new List<summary_graduation_notification>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "summary_graduation_notification.frx");
 
             // register your data
-            report.RegisterData(udt, "summary_graduation_notification");
+            report.RegisterData(dataSource, "summary_graduation_notification");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -569,16 +569,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/summary_not_graduation/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr11Report([FromRoute] string type, [FromBody] summary_not_graduation _hr)
+        public IActionResult GetSummaryNotGraduationReport([FromRoute] string type, [FromBody] summary_not_graduation _hr)
         {
             //Load report
-            List<summary_not_graduation>  udt = new List<summary_not_graduation>() { _hr };
+            List<summary_not_graduation>  dataSource = new List<summary_not_graduation>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "summary_not_graduation.frx");
 
             // register your data
-            report.RegisterData(udt, "summary_not_graduation");
+            report.RegisterData(dataSource, "summary_not_graduation");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -624,7 +624,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/progress_report/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr12Report([FromRoute] string type,
+        public IActionResult GetProgressReport([FromRoute] string type,
                                            [FromBody] List<progress_report> _hr)
         {
             //Load report
@@ -677,16 +677,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/academic_position_leave/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr13Report([FromRoute] string type, [FromBody] academic_position_leave _hr)
+        public IActionResult GetAcademicPositionLeaveReport([FromRoute] string type, [FromBody] academic_position_leave _hr)
         {
             //Load report
-            List<academic_position_leave>  udt = new List<academic_position_leave>() { _hr };
+            List<academic_position_leave>  dataSource = new List<academic_position_leave>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "academic_position_leave.frx");
 
             // register your data
-            report.RegisterData(udt, "academic_position_leave");
+            report.RegisterData(dataSource, "academic_position_leave");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -732,16 +732,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/company_database/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr14Report([FromRoute] string type, [FromBody] company_database _hr)
+        public IActionResult GetCompanyDatabaseReport([FromRoute] string type, [FromBody] company_database _hr)
         {
             //Load report
-            List<company_database>  udt = new List<company_database>() { _hr };
+            List<company_database>  dataSource = new List<company_database>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "company_database.frx");
 
             // register your data
-            report.RegisterData(udt, "company_database");
+            report.RegisterData(dataSource, "company_database");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 
@@ -787,16 +787,16 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/summary_academic_position_leave/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult Gethr15Report([FromRoute] string type, [FromBody] summary_academic_position_leave _hr)
+        public IActionResult GetSummaryAcademicPositionLeaveReport([FromRoute] string type, [FromBody] summary_academic_position_leave _hr)
         {
             //Load report
-            List<summary_academic_position_leave>  udt = new List<summary_academic_position_leave>() { _hr };
+            List<summary_academic_position_leave>  dataSource = new List<summary_academic_position_leave>() { _hr };
             Report report = new FastReport.Report();
 
             report.Load(_setting.report_path + "summary_academic_position_leave.frx");
 
             // register your data
-            report.RegisterData(udt, "summary_academic_position_leave");
+            report.RegisterData(dataSource, "summary_academic_position_leave");
             report.Prepare();
                   MemoryStream ms = new MemoryStream();
 

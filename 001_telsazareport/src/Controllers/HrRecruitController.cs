@@ -23,7 +23,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/offer_position_assistant_professor/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetRecruit1Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.offer_position_assistant_professor> _hr)
+        public IActionResult GetOfferPositionAssistantProfessorReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.offer_position_assistant_professor> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "offer_position_assistant_professor"+  ".frx");
@@ -64,7 +64,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/quantity_position_assistant_professor/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetRecruit2Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.quantity_position_assistant_professor> _hr)
+        public IActionResult GetQuantityPositionAssistantProfessorReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.quantity_position_assistant_professor> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "quantity_position_assistant_professor"+  ".frx");
@@ -105,7 +105,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/offer_position_associate_professor/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetRecruit3Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.offer_position_associate_professor> _hr)
+        public IActionResult GetOfferPositionAssociateProfessorReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.offer_position_associate_professor> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "offer_position_associate_professor"+  ".frx");
@@ -146,7 +146,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/quantity_position_associate_professor/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetRecruit4Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.quantity_position_associate_professor> _hr)
+        public IActionResult GetQuantityPositionAssociateProfessorReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.quantity_position_associate_professor> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "quantity_position_associate_professor"+  ".frx");
@@ -187,7 +187,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/offer_position_professor/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetRecruit5Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.offer_position_professor> _hr)
+        public IActionResult GetOfferPositionProfessorReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.offer_position_professor> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "offer_position_professor"+  ".frx");
@@ -228,7 +228,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/quantity_position_professor/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetRecruit6Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.quantity_position_professor> _hr)
+        public IActionResult GetQuantityPositionProfessorReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.quantity_position_professor> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "quantity_position_professor"+  ".frx");
@@ -312,7 +312,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/registration_management_position/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr1Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.registration_management_position> _hr)
+        public IActionResult GetRegistrationManagementPositionReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.registration_management_position> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "registration_management_position"+  ".frx");
@@ -353,7 +353,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/registration_management_position_department/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr2Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.registration_management_position> _hr)
+        public IActionResult GetRegistrationManagementPositionDepartmentReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.registration_management_position> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "registration_management_position_department"+  ".frx");
@@ -394,7 +394,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/faculty_council/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr3Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.faculty_council> _hr)
+        public IActionResult GetFacultyCouncilReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.faculty_council> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "faculty_council"+  ".frx");
@@ -435,7 +435,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/support_personnel_qualification/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr4Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.support_personnel_qualification> _hr)
+        public IActionResult GetSupportPersonnelQualificationReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.support_personnel_qualification> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "support_personnel_qualification"+  ".frx");
@@ -476,7 +476,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/appoint_higher_position/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr5Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.appoint_higher_position> _hr)
+        public IActionResult GetAppointHigherPositionReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.appoint_higher_position> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "appoint_higher_position"+  ".frx");
@@ -517,7 +517,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/directive_employment/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr6Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.directive_employment> _hr)
+        public IActionResult GetDirectiveEmploymentReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.directive_employment> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "directive_employment"+  ".frx");
@@ -558,7 +558,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/personnel_retire/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr7Report([FromRoute] string type,[FromBody] Models.Hrrecruit.personnel_retire _hr)
+        public IActionResult GetPersonnelRetireReport([FromRoute] string type,[FromBody] Models.Hrrecruit.personnel_retire _hr)
         {
             List<Models.Hrrecruit.personnel_retire> data = new List<Models.Hrrecruit.personnel_retire>();
             data.Add(_hr);
@@ -601,7 +601,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/request_salary_document/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr8Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.request_salary_document> _hr)
+        public IActionResult GetRequestSalaryDocumentReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.request_salary_document> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "request_salary_document"+  ".frx");
@@ -642,7 +642,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/person_recruiting_selection_university_staff/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr9Report([FromRoute] string type,[FromBody] Models.Hrrecruit.person_recruiting_selection _hr)
+        public IActionResult GetPersonRecruitingSelectionUniversityStaffReport([FromRoute] string type,[FromBody] Models.Hrrecruit.person_recruiting_selection _hr)
         {
             List<Models.Hrrecruit.person_recruiting_selection> data = new List<Models.Hrrecruit.person_recruiting_selection>();
             data.Add(_hr);
@@ -685,7 +685,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/person_recruiting_selection/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr10Report([FromRoute] string type,[FromBody] Models.Hrrecruit.person_recruiting_selection _hr)
+        public IActionResult GetPersonRecruitingSelectionReport([FromRoute] string type,[FromBody] Models.Hrrecruit.person_recruiting_selection _hr)
         {
             List<Models.Hrrecruit.person_recruiting_selection> data = new List<Models.Hrrecruit.person_recruiting_selection>();
             data.Add(_hr);
@@ -728,7 +728,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/person_recruiting_selection_status/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetHr11Report([FromRoute] string type,[FromBody] List<Models.Hrrecruit.person_recruiting_selection_status> _hr)
+        public IActionResult GetPersonRecruitingSelectionStatusReport([FromRoute] string type,[FromBody] List<Models.Hrrecruit.person_recruiting_selection_status> _hr)
         {
             Report report = new Report();
             report.Load(_setting.report_path + "person_recruiting_selection_status"+  ".frx");

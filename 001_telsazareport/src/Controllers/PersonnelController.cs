@@ -44,7 +44,7 @@ namespace braberio.Controllers
 
             Report report = new Report();
             report.Load(_setting.report_path + "personnel_summary.frx");
-            report.RegisterData((IEnumerable)listdata, "personnel_summary");
+            report.RegisterData(listdata, "personnel_summary");
             report.Prepare();
             var stream = new MemoryStream();
             switch (type)
@@ -82,7 +82,7 @@ namespace braberio.Controllers
         {
             var report = new Report();
             report.Load(_setting.report_path + "man_power.frx");
-            report.RegisterData((IEnumerable)man_powers, "man_power");
+            report.RegisterData(man_powers, "man_power");
             report.Prepare();
             var stream = new MemoryStream();
             switch (type)
@@ -122,7 +122,7 @@ namespace braberio.Controllers
 
             var report = new Report();
             report.Load(_setting.report_path + "data_line_support.frx");
-            report.RegisterData((IEnumerable)listdata, "data_line_support");
+            report.RegisterData(listdata, "data_line_support");
             report.Prepare();
             var stream = new MemoryStream();
             switch (type)
@@ -162,7 +162,7 @@ namespace braberio.Controllers
 
             var report = new Report();
             report.Load(_setting.report_path + "data_line_academic.frx");
-            report.RegisterData((IEnumerable)listdata, "data_line_academic");
+            report.RegisterData(listdata, "data_line_academic");
             report.Prepare();
             var stream = new MemoryStream();
             switch (type)
@@ -202,7 +202,7 @@ namespace braberio.Controllers
 
             var report = new Report();
             report.Load(_setting.report_path + "qualifications_teacher.frx");
-            report.RegisterData((IEnumerable)listdata, "qualifications_teacher");
+            report.RegisterData(listdata, "qualifications_teacher");
             report.Prepare();
             var stream = new MemoryStream();
             switch (type)
@@ -242,7 +242,7 @@ namespace braberio.Controllers
 
             var report = new Report();
             report.Load(_setting.report_path + "academic_position.frx");
-            report.RegisterData((IEnumerable)listdata, "academic_position");
+            report.RegisterData(listdata, "academic_position");
             report.Prepare();
             var stream = new MemoryStream();
             switch (type)
@@ -395,7 +395,7 @@ namespace braberio.Controllers
 
             var report = new Report();
             report.Load(_setting.report_path + "postponement_compensation.frx");
-            report.RegisterData((IEnumerable)listdata, "postponement_compensation");
+            report.RegisterData(listdata, "postponement_compensation");
             report.Prepare();
             var stream = new MemoryStream();
             switch (type)

@@ -150,7 +150,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/project_principle_rationale_no_activity/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetProject2Report([FromRoute] string type, [FromBody] project_principle_rationale project)
+        public IActionResult GetProjectPrincipleRationaleNoActivityReport([FromRoute] string type, [FromBody] project_principle_rationale project)
         {
 
 

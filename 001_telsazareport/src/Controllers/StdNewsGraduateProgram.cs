@@ -27,7 +27,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/student_news_graduate_program/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetStdNews1Report([FromRoute] string type, [FromBody] student_news_graduate_program _student_news_faculty)
+        public IActionResult GetStudentNewsGraduateProgramReport([FromRoute] string type, [FromBody] student_news_graduate_program _student_news_faculty)
         {
             int percentSign = 100;
             List<student_news_graduate_program_detail> dataCollection = _student_news_faculty.data;
@@ -100,7 +100,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/student_graduate_program_area/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetStdNews2Report([FromRoute] string type, [FromBody] student_graduate_program_area _student_news_faculty)
+        public IActionResult GetStudentGraduateProgramAreaReport([FromRoute] string type, [FromBody] student_graduate_program_area _student_news_faculty)
         {
             int percentSign = 100;
             List<student_news_graduate_programs_detail> dataCollection = _student_news_faculty.data;
@@ -198,7 +198,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/student_graduate_program_faculty/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetStdNews3Report([FromRoute] string type, [FromBody] student_graduate_program_faculty _student_news_faculty)
+        public IActionResult GetStudentGraduateProgramFacultyReport([FromRoute] string type, [FromBody] student_graduate_program_faculty _student_news_faculty)
         {
             int percentSign = 100;
             List<student_graduate_program_faculty_detail> dataCollection = _student_news_faculty.data;
@@ -303,7 +303,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/student_graduate_program_year/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetStdNews4Report([FromRoute] string type, [FromBody] student_graduate_program_year _student_news_faculty)
+        public IActionResult GetStudentGraduateProgramYearReport([FromRoute] string type, [FromBody] student_graduate_program_year _student_news_faculty)
         {
 
             int percentSign = 100;

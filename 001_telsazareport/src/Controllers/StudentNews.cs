@@ -31,7 +31,7 @@ namespace braberio.Controllers
         [Route("reports/student_news_faculty/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
         [HttpPost]
-        public IActionResult GetStd1Report([FromRoute] string type, [FromBody] student_news_faculty _student_news_faculty)
+        public IActionResult GetStudentNewsFacultyReport([FromRoute] string type, [FromBody] student_news_faculty _student_news_faculty)
         {
 
 
@@ -40,25 +40,25 @@ namespace braberio.Controllers
             List<student_news_faculty_detail> data = _student_news_faculty.data;
             decimal? total1 = data.Where(d => d.bachelors_degree == d.bachelors_degree).Sum(o => o.bachelors_degree);
 
-            foreach (student_news_faculty_detail test in data)
+            foreach (student_news_faculty_detail detail in data)
             {
-                test.total1 = total1;
-                if (test.bachelors_degree != 0)
+                detail.total1 = total1;
+                if (detail.bachelors_degree != 0)
                 {
-                    test.sum_percentage = (test.bachelors_degree * ((decimal)default_value)) / total1;
+                    detail.sum_percentage = (detail.bachelors_degree * default_value) / total1;
                 }
             }
-            foreach (student_news_faculty_detail test in data)
+            foreach (student_news_faculty_detail detail in data)
             {
                 var total2 = data.Where(d => d.sum_percentage == d.sum_percentage).Sum(o => o.sum_percentage); ;
-                test.total2 = total2;
+                detail.total2 = total2;
             }
 
 
-            var data_message_en = new List<student_news_faculty>() { _student_news_faculty };
+            var dataSource = new List<student_news_faculty>() { _student_news_faculty };
             Report report = new Report();
             report.Load(_setting.report_path + "student_news_faculty.frx");
-            report.RegisterData(data_message_en, "student_news_faculty");
+            report.RegisterData(dataSource, "student_news_faculty");
             report.Prepare();
 
             var ms = new MemoryStream();
@@ -100,7 +100,7 @@ namespace braberio.Controllers
         [Route("reports/student_news_area/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
         [HttpPost]
-        public IActionResult GetStd2Report([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
+        public IActionResult GetStudentNewsAreaReport([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
         {
 
             decimal default_value = 100;
@@ -109,37 +109,37 @@ namespace braberio.Controllers
             decimal? total2 = data.Where(d => d.bachelors_degree_social == d.bachelors_degree_social).Sum(o => o.bachelors_degree_social);
 
 
-            foreach (student_news_area_detail test in data)
+            foreach (student_news_area_detail detail in data)
             {
-                test.bachelors_degree_total = test.bachelors_degree_science + test.bachelors_degree_social;
-                test.total1 = total1;
-                if (test.bachelors_degree_total != 0)
+                detail.bachelors_degree_total = detail.bachelors_degree_science + detail.bachelors_degree_social;
+                detail.total1 = total1;
+                if (detail.bachelors_degree_total != 0)
                 {
-                    test.sum_percentage_science = (test.bachelors_degree_science * ((decimal)default_value)) / test.bachelors_degree_total;
+                    detail.sum_percentage_science = (detail.bachelors_degree_science * default_value) / detail.bachelors_degree_total;
                 }
 
-                if (test.bachelors_degree_total != 0)
+                if (detail.bachelors_degree_total != 0)
                 {
-                    test.sum_percentage_social = (test.bachelors_degree_social * ((decimal)default_value)) / test.bachelors_degree_total;
+                    detail.sum_percentage_social = (detail.bachelors_degree_social * default_value) / detail.bachelors_degree_total;
                 }
             }
-            foreach (student_news_area_detail test in data)
+            foreach (student_news_area_detail detail in data)
             {
                 var total3 = data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total).Sum(o => o.bachelors_degree_total); ;
                 var total4 = data.Where(d => d.sum_percentage_science == d.sum_percentage_science).Sum(o => o.sum_percentage_science); ;
                 var total5 = data.Where(d => d.sum_percentage_social == d.sum_percentage_social).Sum(o => o.sum_percentage_social); ;
 
-                test.total2 = total2;
-                test.total3 = total3;
-                test.total4 = (test.total1 * ((decimal)default_value)) / test.total3;
-                test.total5 = (test.total2 * ((decimal)default_value)) / test.total3;
+                detail.total2 = total2;
+                detail.total3 = total3;
+                detail.total4 = (detail.total1 * default_value) / detail.total3;
+                detail.total5 = (detail.total2 * default_value) / detail.total3;
 
             }
 
-            var data_message_en = new List<student_news_area>() { _student_news_faculty };
+            var dataSource = new List<student_news_area>() { _student_news_faculty };
             Report report = new Report();
             report.Load(_setting.report_path + "student_news_area.frx");
-            report.RegisterData(data_message_en, "student_news_area");
+            report.RegisterData(dataSource, "student_news_area");
             report.Prepare();
 
             var ms = new MemoryStream();
@@ -180,7 +180,7 @@ namespace braberio.Controllers
         [Route("reports/student_news_area_major/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
         [HttpPost]
-        public IActionResult GetStd3Report([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
+        public IActionResult GetStudentNewsAreaMajorReport([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
         {
 
             decimal default_value = 100;
@@ -189,37 +189,37 @@ namespace braberio.Controllers
             decimal? total2 = data.Where(d => d.bachelors_degree_social == d.bachelors_degree_social).Sum(o => o.bachelors_degree_social);
 
 
-            foreach (student_news_area_detail test in data)
+            foreach (student_news_area_detail detail in data)
             {
-                test.bachelors_degree_total = test.bachelors_degree_science + test.bachelors_degree_social; ;
-                test.total1 = total1;
-                if (test.bachelors_degree_total != 0)
+                detail.bachelors_degree_total = detail.bachelors_degree_science + detail.bachelors_degree_social; ;
+                detail.total1 = total1;
+                if (detail.bachelors_degree_total != 0)
                 {
-                    test.sum_percentage_science = (test.bachelors_degree_science * ((decimal)default_value)) / test.bachelors_degree_total;
+                    detail.sum_percentage_science = (detail.bachelors_degree_science * default_value) / detail.bachelors_degree_total;
                 }
 
-                if (test.bachelors_degree_total != 0)
+                if (detail.bachelors_degree_total != 0)
                 {
-                    test.sum_percentage_social = (test.bachelors_degree_social * ((decimal)default_value)) / test.bachelors_degree_total;
+                    detail.sum_percentage_social = (detail.bachelors_degree_social * default_value) / detail.bachelors_degree_total;
                 }
             }
-            foreach (student_news_area_detail test in data)
+            foreach (student_news_area_detail detail in data)
             {
                 var total3 = data.Where(d => d.bachelors_degree_total == d.bachelors_degree_total).Sum(o => o.bachelors_degree_total); ;
                 var total4 = data.Where(d => d.sum_percentage_science == d.sum_percentage_science).Sum(o => o.sum_percentage_science); ;
                 var total5 = data.Where(d => d.sum_percentage_social == d.sum_percentage_social).Sum(o => o.sum_percentage_social); ;
 
-                test.total2 = total2;
-                test.total3 = total3;
-                test.total4 = (test.total1 * ((decimal)default_value)) / test.total3;
-                test.total5 = (test.total2 * ((decimal)default_value)) / test.total3;
+                detail.total2 = total2;
+                detail.total3 = total3;
+                detail.total4 = (detail.total1 * default_value) / detail.total3;
+                detail.total5 = (detail.total2 * default_value) / detail.total3;
 
             }
 
-            var data_message_en = new List<student_news_area>() { _student_news_faculty };
+            var dataSource = new List<student_news_area>() { _student_news_faculty };
             Report report = new Report();
             report.Load(_setting.report_path + "student_news_area_major.frx");
-            report.RegisterData(data_message_en, "student_news_area");
+            report.RegisterData(dataSource, "student_news_area");
             report.Prepare();
 
             var ms = new MemoryStream();
@@ -260,7 +260,7 @@ namespace braberio.Controllers
         [Route("reports/student_news_year/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
         [HttpPost]
-        public IActionResult GetStd4Report([FromRoute] string type, [FromBody] student_news_year _student_news_faculty)
+        public IActionResult GetStudentNewsYearReport([FromRoute] string type, [FromBody] student_news_year _student_news_faculty)
         {
 
             decimal default_value = 100;
@@ -269,102 +269,102 @@ namespace braberio.Controllers
             decimal? total2 = data.Where(d => d.bachelors_degree_social1 == d.bachelors_degree_social1).Sum(o => o.bachelors_degree_social1);
 
 
-            foreach (student_news_year_detail test in data)
+            foreach (student_news_year_detail detail in data)
             {
 
-                if (test.bachelors_degree_science1 != 0 || test.bachelors_degree_social1 != 0)
+                if (detail.bachelors_degree_science1 != 0 || detail.bachelors_degree_social1 != 0)
                 {
-                    test.bachelors_degree_total1 = test.bachelors_degree_science1 + test.bachelors_degree_social1;
+                    detail.bachelors_degree_total1 = detail.bachelors_degree_science1 + detail.bachelors_degree_social1;
                 }
 
-                if (test.bachelors_degree_social1 == 0)
+                if (detail.bachelors_degree_social1 == 0)
                 {
-                    test.bachelors_degree_total1 = test.bachelors_degree_science1;
+                    detail.bachelors_degree_total1 = detail.bachelors_degree_science1;
                 }
-                if (test.bachelors_degree_social1 == 0 && test.bachelors_degree_social2 == 0)
+                if (detail.bachelors_degree_social1 == 0 && detail.bachelors_degree_social2 == 0)
                 {
-                    test.bachelors_degree_total1 = test.bachelors_degree_science1;
-                    test.bachelors_degree_total2 = test.bachelors_degree_science2;
+                    detail.bachelors_degree_total1 = detail.bachelors_degree_science1;
+                    detail.bachelors_degree_total2 = detail.bachelors_degree_science2;
                 }
-                if (test.bachelors_degree_science2 != 0 || test.bachelors_degree_social2 != 0)
+                if (detail.bachelors_degree_science2 != 0 || detail.bachelors_degree_social2 != 0)
                 {
-                    test.bachelors_degree_total2 = test.bachelors_degree_science2 + test.bachelors_degree_social2;
-                }
-
-                if (test.bachelors_degree_science1 == 0 && test.bachelors_degree_science2 == 0)
-                {
-                    test.bachelors_degree_total2 = test.bachelors_degree_social2;
-                    test.bachelors_degree_total1 = test.bachelors_degree_social1;
+                    detail.bachelors_degree_total2 = detail.bachelors_degree_science2 + detail.bachelors_degree_social2;
                 }
 
-                if (test.bachelors_degree_science1 != 0 && test.bachelors_degree_science2 != 0)
+                if (detail.bachelors_degree_science1 == 0 && detail.bachelors_degree_science2 == 0)
                 {
-                    test.sum_percentage_science = ((test.bachelors_degree_science2 - test.bachelors_degree_science1) / test.bachelors_degree_science1) * ((decimal)default_value);
+                    detail.bachelors_degree_total2 = detail.bachelors_degree_social2;
+                    detail.bachelors_degree_total1 = detail.bachelors_degree_social1;
                 }
 
-                if (test.bachelors_degree_social1 != 0 && test.bachelors_degree_social2 != 0)
+                if (detail.bachelors_degree_science1 != 0 && detail.bachelors_degree_science2 != 0)
                 {
-                    test.sum_percentage_social = ((test.bachelors_degree_social2 - test.bachelors_degree_social1) / test.bachelors_degree_social1) * ((decimal)default_value);
+                    detail.sum_percentage_science = ((detail.bachelors_degree_science2 - detail.bachelors_degree_science1) / detail.bachelors_degree_science1) * default_value;
                 }
 
-                if (test.bachelors_degree_science1 == 0 || test.bachelors_degree_science2 == 0)
+                if (detail.bachelors_degree_social1 != 0 && detail.bachelors_degree_social2 != 0)
                 {
-                    test.sum_percentage_science = null;
+                    detail.sum_percentage_social = ((detail.bachelors_degree_social2 - detail.bachelors_degree_social1) / detail.bachelors_degree_social1) * default_value;
                 }
-                if (test.bachelors_degree_social1 == 0 || test.bachelors_degree_social2 == 0)
+
+                if (detail.bachelors_degree_science1 == 0 || detail.bachelors_degree_science2 == 0)
                 {
-                    test.sum_percentage_social = null;
+                    detail.sum_percentage_science = null;
+                }
+                if (detail.bachelors_degree_social1 == 0 || detail.bachelors_degree_social2 == 0)
+                {
+                    detail.sum_percentage_social = null;
                 }
             }
-            foreach (student_news_year_detail test in data)
+            foreach (student_news_year_detail detail in data)
             {
                 var total3 = data.Where(d => d.bachelors_degree_total1 == d.bachelors_degree_total1).Sum(o => o.bachelors_degree_total1); ;
                 var total4 = data.Where(d => d.bachelors_degree_science2 == d.bachelors_degree_science2).Sum(o => o.bachelors_degree_science2); ;
                 var total5 = data.Where(d => d.bachelors_degree_social2 == d.bachelors_degree_social2).Sum(o => o.bachelors_degree_social2); ;
                 var total6 = data.Where(d => d.bachelors_degree_total2 == d.bachelors_degree_total2).Sum(o => o.bachelors_degree_total2); ;
 
-                test.total1 = total1;
-                test.total2 = total2;
-                test.total3 = total3;
-                test.total4 = total4;
-                test.total5 = total5;
-                test.total6 = total6;
+                detail.total1 = total1;
+                detail.total2 = total2;
+                detail.total3 = total3;
+                detail.total4 = total4;
+                detail.total5 = total5;
+                detail.total6 = total6;
 
-                if (test.total1 != 0 && test.total4 != 0)
+                if (detail.total1 != 0 && detail.total4 != 0)
                 {
-                    test.total7 = ((test.total4 - test.total1) / test.total1) * ((decimal)default_value);
+                    detail.total7 = ((detail.total4 - detail.total1) / detail.total1) * default_value;
                 }
-                if (test.total1 == 0 || test.total4 == 0)
+                if (detail.total1 == 0 || detail.total4 == 0)
                 {
-                    test.total7 = (decimal)0;
-                }
-
-                if (test.total2 != 0 && test.total5 != 0)
-                {
-                    test.total8 = ((test.total5 - test.total2) / test.total2) * ((decimal)default_value);
+                    detail.total7 = (decimal)0;
                 }
 
-                if (test.total2 == 0 || test.total5 == 0)
+                if (detail.total2 != 0 && detail.total5 != 0)
                 {
-                    test.total8 = (decimal)0;
+                    detail.total8 = ((detail.total5 - detail.total2) / detail.total2) * default_value;
+                }
+
+                if (detail.total2 == 0 || detail.total5 == 0)
+                {
+                    detail.total8 = (decimal)0;
                 }
 
 
 
-                if (test.sum_percentage_science == null)
+                if (detail.sum_percentage_science == null)
                 {
-                    test.sum_percentage_science = (decimal)0;
+                    detail.sum_percentage_science = (decimal)0;
                 }
-                if (test.sum_percentage_social == null)
+                if (detail.sum_percentage_social == null)
                 {
-                    test.sum_percentage_social = (decimal)0;
+                    detail.sum_percentage_social = (decimal)0;
                 }
             }
 
-            var data_message_en = new List<student_news_year>() { _student_news_faculty };
+            var dataSource = new List<student_news_year>() { _student_news_faculty };
             Report report = new Report();
             report.Load(_setting.report_path + "student_news_year.frx");
-            report.RegisterData(data_message_en, "student_news_year");
+            report.RegisterData(dataSource, "student_news_year");
             report.Prepare();
 
             var ms = new MemoryStream();

@@ -36,7 +36,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/summary_of_equipment/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetSum1Report([FromRoute] string type, [FromBody] summary_of_equipment summary_of_equipments)
+        public IActionResult GetSummaryOfEquipmentReport([FromRoute] string type, [FromBody] summary_of_equipment summary_of_equipments)
         {
 
             List<summary_of_equipment> summary_of_equipment = new List<summary_of_equipment>() { summary_of_equipments };
@@ -288,8 +288,8 @@ namespace braberio.Controllers
                         stream.Seek(0, SeekOrigin.Begin);
                         return File(stream, "multipart/related");
                     case "csv":
-                        CSVExport cxv_export = new CSVExport();
-                        report.Export(cxv_export, stream);
+                        CSVExport csv_export = new CSVExport();
+                        report.Export(csv_export, stream);
                         stream.Seek(0, SeekOrigin.Begin);
                         return File(stream, "text/csv");
                     case "xlsx":
@@ -937,8 +937,8 @@ namespace braberio.Controllers
                     stream.Seek(0, SeekOrigin.Begin);
                     return File(stream, "multipart/related");
                 case "csv":
-                    CSVExport cxv_export = new CSVExport();
-                    report.Export(cxv_export, stream);
+                    CSVExport csv_export = new CSVExport();
+                    report.Export(csv_export, stream);
                     stream.Seek(0, SeekOrigin.Begin);
                     return File(stream, "text/csv");
                 default:
@@ -950,7 +950,7 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/summary_building_construction/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetSum2Report([FromRoute] string type, [FromBody] summary_building_construction summary_building_constructions)
+        public IActionResult GetSummaryBuildingConstructionReport([FromRoute] string type, [FromBody] summary_building_construction summary_building_constructions)
         {
             using (var workbook = new XLWorkbook())
             {

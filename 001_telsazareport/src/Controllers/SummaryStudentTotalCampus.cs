@@ -25,10 +25,10 @@ namespace braberio.Controllers
         [HttpPost]
         [Route("reports/summary_student_total_campus/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
-        public IActionResult GetDetailStd2Report([FromRoute] string type, [FromBody] student_totalcampus _std)
+        public IActionResult GetSummaryStudentTotalCampusReport([FromRoute] string type, [FromBody] student_totalcampus _std)
         {
-            List<student_totalcampus> _std2 = new List<student_totalcampus>();
-            _std2.Add(_std);
+            List<student_totalcampus> dataSource = new List<student_totalcampus>();
+            dataSource.Add(_std);
 
             foreach (var item in _std.header_data)
             {
@@ -135,7 +135,7 @@ namespace braberio.Controllers
             report.Load(_setting.report_path + "summary_student_total_campus.frx");
 
 
-            report.RegisterData(_std2, nameof(student_totalcampus));
+            report.RegisterData(dataSource, nameof(student_totalcampus));
             report.Prepare();
 
             MemoryStream stream = new MemoryStream();

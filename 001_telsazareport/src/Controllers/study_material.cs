@@ -27,8 +27,8 @@ namespace braberio.Controllers
         [ApiExplorerSettings(GroupName = "reports")]                       
         public IActionResult GetMaterialReport([FromRoute]string type,[FromBody] study_material _study_material){
 
-            var everarGUEngineers = new XLWorkbook();
-            var sheet = everarGUEngineers.Worksheets.Add("ง.7");
+            var workbook = new XLWorkbook();
+            var sheet = workbook.Worksheets.Add("ง.7");
 
             // Title
             sheet.Range("A1:J1").Merge().Value = "แบบฟอร์มแผนการเรียน คณะ"+ _study_material.faculty +"ปีงบประมาณ "+ _study_material.budget_year;   
@@ -298,7 +298,7 @@ namespace braberio.Controllers
             }
 
             using (var stream = new MemoryStream()){
-                everarGUEngineers.SaveAs(stream);                
+                workbook.SaveAs(stream);                
                 var content = stream.ToArray();
                 var current_date = DateTime.Now.ToString("yyyyMMddHHmmss");
                 return File(content, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", "study_material_"+current_date+".xlsx");

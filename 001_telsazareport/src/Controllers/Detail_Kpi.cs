@@ -13,21 +13,20 @@ using Microsoft.AspNetCore.Http;
 using System.Security.Cryptography;
 using braberio.Models;
 using Microsoft.Extensions.Options;
-using FileContentResult = Microsoft.AspNetCore.Mvc.FileContentResult;
 
 namespace braberio.Controllers
 {
     [SwaggerTag("สำหรับรายงานรายละเอียดตัวชี้วัดแผนกลยุทธ์")]
     public class Detail_Kpi : Controller
     {
-        public Detail_Kpi(braberio.Models.Setting setting)
+        public Detail_Kpi(Setting setting)
         {
             _setting = setting;
         }
-        private readonly braberio.Models.Setting _setting;
+        private readonly Setting _setting;
 
-        [Microsoft.AspNetCore.Mvc.HttpPost]
-        [Microsoft.AspNetCore.Mvc.Route("reports/detail_kpi/{type}")]
+        [HttpPost]
+        [Route("reports/detail_kpi/{type}")]
         [ApiExplorerSettings(GroupName = "reports")]
         public IActionResult GetDetailsKpiReport([FromRoute] string type, [FromBody] detail_kpi _kpi)
         {

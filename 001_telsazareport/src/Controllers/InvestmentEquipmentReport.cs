@@ -27,10 +27,10 @@ namespace braberio.Controllers
         [ApiExplorerSettings(GroupName = "reports")]
         public IActionResult GetInvestmentReport([FromRoute] string type, [FromBody] Models.durable_articles_three durable_articles_threes)
         {
-            var t = durable_articles_threes.data.Where(d => d.amount == d.amount).Sum(o => o.amount);
-            if (t != null)
+            var totalamount = durable_articles_threes.data.Where(d => d.amount == d.amount).Sum(o => o.amount);
+            if (totalamount != null)
             {
-                durable_articles_threes.total_amount = t;
+                durable_articles_threes.total_amount = totalamount;
             }
             var i = 1;
             foreach (var quotation in durable_articles_threes.quotation)
@@ -39,7 +39,7 @@ namespace braberio.Controllers
             }
             List<Models.durable_articles_three> data = new() { durable_articles_threes };
             FastReport.Report report = new FastReport.Report();
-            report.Load((_setting.report_path + "investment_equipment_report.frx"));
+            report.Load(_setting.report_path + "investment_equipment_report.frx");
             report.RegisterData(data, "durable_articles_three");
             report.Prepare();
             MemoryStream stream = new();

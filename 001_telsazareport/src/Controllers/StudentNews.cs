@@ -35,7 +35,7 @@ namespace braberio.Controllers
         {
 
 
-            decimal default_value = 100;
+            decimal percentSign = 100;
 
             List<student_news_faculty_detail> data = _student_news_faculty.data;
             decimal? total1 = data.Where(d => d.bachelors_degree == d.bachelors_degree).Sum(o => o.bachelors_degree);
@@ -45,7 +45,7 @@ namespace braberio.Controllers
                 detail.total1 = total1;
                 if (detail.bachelors_degree != 0)
                 {
-                    detail.sum_percentage = (detail.bachelors_degree * default_value) / total1;
+                    detail.sum_percentage = (detail.bachelors_degree * percentSign) / total1;
                 }
             }
             foreach (student_news_faculty_detail detail in data)
@@ -103,7 +103,7 @@ namespace braberio.Controllers
         public IActionResult GetStudentNewsAreaReport([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
         {
 
-            decimal default_value = 100;
+            decimal percentSign = 100;
             List<student_news_area_detail> data = _student_news_faculty.data;
             decimal? total1 = data.Where(d => d.bachelors_degree_science == d.bachelors_degree_science).Sum(o => o.bachelors_degree_science);
             decimal? total2 = data.Where(d => d.bachelors_degree_social == d.bachelors_degree_social).Sum(o => o.bachelors_degree_social);
@@ -115,12 +115,12 @@ namespace braberio.Controllers
                 detail.total1 = total1;
                 if (detail.bachelors_degree_total != 0)
                 {
-                    detail.sum_percentage_science = (detail.bachelors_degree_science * default_value) / detail.bachelors_degree_total;
+                    detail.sum_percentage_science = (detail.bachelors_degree_science * percentSign) / detail.bachelors_degree_total;
                 }
 
                 if (detail.bachelors_degree_total != 0)
                 {
-                    detail.sum_percentage_social = (detail.bachelors_degree_social * default_value) / detail.bachelors_degree_total;
+                    detail.sum_percentage_social = (detail.bachelors_degree_social * percentSign) / detail.bachelors_degree_total;
                 }
             }
             foreach (student_news_area_detail detail in data)
@@ -131,8 +131,8 @@ namespace braberio.Controllers
 
                 detail.total2 = total2;
                 detail.total3 = total3;
-                detail.total4 = (detail.total1 * default_value) / detail.total3;
-                detail.total5 = (detail.total2 * default_value) / detail.total3;
+                detail.total4 = (detail.total1 * percentSign) / detail.total3;
+                detail.total5 = (detail.total2 * percentSign) / detail.total3;
 
             }
 
@@ -183,7 +183,7 @@ namespace braberio.Controllers
         public IActionResult GetStudentNewsAreaMajorReport([FromRoute] string type, [FromBody] student_news_area _student_news_faculty)
         {
 
-            decimal default_value = 100;
+            decimal percentSign = 100;
             List<student_news_area_detail> data = _student_news_faculty.data;
             decimal? total1 = data.Where(d => d.bachelors_degree_science == d.bachelors_degree_science).Sum(o => o.bachelors_degree_science);
             decimal? total2 = data.Where(d => d.bachelors_degree_social == d.bachelors_degree_social).Sum(o => o.bachelors_degree_social);
@@ -195,12 +195,12 @@ namespace braberio.Controllers
                 detail.total1 = total1;
                 if (detail.bachelors_degree_total != 0)
                 {
-                    detail.sum_percentage_science = (detail.bachelors_degree_science * default_value) / detail.bachelors_degree_total;
+                    detail.sum_percentage_science = (detail.bachelors_degree_science * percentSign) / detail.bachelors_degree_total;
                 }
 
                 if (detail.bachelors_degree_total != 0)
                 {
-                    detail.sum_percentage_social = (detail.bachelors_degree_social * default_value) / detail.bachelors_degree_total;
+                    detail.sum_percentage_social = (detail.bachelors_degree_social * percentSign) / detail.bachelors_degree_total;
                 }
             }
             foreach (student_news_area_detail detail in data)
@@ -211,8 +211,8 @@ namespace braberio.Controllers
 
                 detail.total2 = total2;
                 detail.total3 = total3;
-                detail.total4 = (detail.total1 * default_value) / detail.total3;
-                detail.total5 = (detail.total2 * default_value) / detail.total3;
+                detail.total4 = (detail.total1 * percentSign) / detail.total3;
+                detail.total5 = (detail.total2 * percentSign) / detail.total3;
 
             }
 
@@ -263,7 +263,7 @@ namespace braberio.Controllers
         public IActionResult GetStudentNewsYearReport([FromRoute] string type, [FromBody] student_news_year _student_news_faculty)
         {
 
-            decimal default_value = 100;
+            decimal percentSign = 100;
             List<student_news_year_detail> data = _student_news_faculty.data;
             decimal? total1 = data.Where(d => d.bachelors_degree_science1 == d.bachelors_degree_science1).Sum(o => o.bachelors_degree_science1);
             decimal? total2 = data.Where(d => d.bachelors_degree_social1 == d.bachelors_degree_social1).Sum(o => o.bachelors_degree_social1);
@@ -299,12 +299,12 @@ namespace braberio.Controllers
 
                 if (detail.bachelors_degree_science1 != 0 && detail.bachelors_degree_science2 != 0)
                 {
-                    detail.sum_percentage_science = ((detail.bachelors_degree_science2 - detail.bachelors_degree_science1) / detail.bachelors_degree_science1) * default_value;
+                    detail.sum_percentage_science = ((detail.bachelors_degree_science2 - detail.bachelors_degree_science1) / detail.bachelors_degree_science1) * percentSign;
                 }
 
                 if (detail.bachelors_degree_social1 != 0 && detail.bachelors_degree_social2 != 0)
                 {
-                    detail.sum_percentage_social = ((detail.bachelors_degree_social2 - detail.bachelors_degree_social1) / detail.bachelors_degree_social1) * default_value;
+                    detail.sum_percentage_social = ((detail.bachelors_degree_social2 - detail.bachelors_degree_social1) / detail.bachelors_degree_social1) * percentSign;
                 }
 
                 if (detail.bachelors_degree_science1 == 0 || detail.bachelors_degree_science2 == 0)
@@ -332,7 +332,7 @@ namespace braberio.Controllers
 
                 if (detail.total1 != 0 && detail.total4 != 0)
                 {
-                    detail.total7 = ((detail.total4 - detail.total1) / detail.total1) * default_value;
+                    detail.total7 = ((detail.total4 - detail.total1) / detail.total1) * percentSign;
                 }
                 if (detail.total1 == 0 || detail.total4 == 0)
                 {
@@ -341,7 +341,7 @@ namespace braberio.Controllers
 
                 if (detail.total2 != 0 && detail.total5 != 0)
                 {
-                    detail.total8 = ((detail.total5 - detail.total2) / detail.total2) * default_value;
+                    detail.total8 = ((detail.total5 - detail.total2) / detail.total2) * percentSign;
                 }
 
                 if (detail.total2 == 0 || detail.total5 == 0)

@@ -78,20 +78,20 @@ namespace SeldeRia.Utilities
                                                             {
                                                                 foreach (var ikProp in ikProperties)
                                                                 {
-                                                                    object isourceVal = ikProp.GetValue(imitemDestination);
-                                                                    object dsourceVal = ikProp.GetValue(imitemSource);
-                                                                    if (dsourceVal != null && isourceVal == null)
+                                                                    object ikDesVal = ikProp.GetValue(imitemDestination);
+                                                                    object ikSourceVal = ikProp.GetValue(imitemSource);
+                                                                    if (ikSourceVal != null && ikDesVal == null)
                                                                     {
-                                                                        if (!(dsourceVal is string))
+                                                                        if (!(ikSourceVal is string))
                                                                         {
-                                                                            var pTypeName = dsourceVal.GetType().Name;
+                                                                            var pTypeName = ikSourceVal.GetType().Name;
                                                                             if (!(pTypeName == "Guid" || pTypeName == "DateTime" || pTypeName == "Int16" || pTypeName == "Int32" || pTypeName == "Int64"
                                                                                 || pTypeName == "Boolean" || pTypeName == "Decimal"))
                                                                             {
                                                                                 continue;
                                                                             }
                                                                         }
-                                                                        ikProp.SetValue(imitemDestination, dsourceVal);
+                                                                        ikProp.SetValue(imitemDestination, ikSourceVal);
                                                                     }
                                                                 }
                                                             }
@@ -189,20 +189,20 @@ namespace SeldeRia.Utilities
                                                                     {
                                                                         continue;
                                                                     }
-                                                                    object isourceVal = ikProp.GetValue(imitemDestination);
-                                                                    object dsourceVal = ikProp.GetValue(imitemSource);
-                                                                    if (dsourceVal != null && isourceVal == null)
+                                                                    object ikDesVal = ikProp.GetValue(imitemDestination);
+                                                                    object ikSourceVal = ikProp.GetValue(imitemSource);
+                                                                    if (ikSourceVal != null && ikDesVal == null)
                                                                     {
-                                                                        if (!(dsourceVal is string))
+                                                                        if (!(ikSourceVal is string))
                                                                         {
-                                                                            var pTypeName = dsourceVal.GetType().Name;
+                                                                            var pTypeName = ikSourceVal.GetType().Name;
                                                                             if (!(pTypeName == "Guid" || pTypeName == "DateTime" || pTypeName == "Int16" || pTypeName == "Int32" || pTypeName == "Int64"
                                                                                 || pTypeName == "Boolean" || pTypeName == "Decimal"))
                                                                             {
                                                                                 continue;
                                                                             }
                                                                         }
-                                                                        ikProp.SetValue(imitemDestination, dsourceVal);
+                                                                        ikProp.SetValue(imitemDestination, ikSourceVal);
                                                                     }
                                                                 }
 
@@ -310,20 +310,20 @@ namespace SeldeRia.Utilities
                                                                     {
                                                                         continue;
                                                                     }
-                                                                    object isourceVal = ikProp.GetValue(imitemDestination);
-                                                                    object dsourceVal = ikProp.GetValue(imitemSource);
-                                                                    if (dsourceVal != null && isourceVal == null)
+                                                                    object ikDesVal = ikProp.GetValue(imitemDestination);
+                                                                    object ikSourceVal = ikProp.GetValue(imitemSource);
+                                                                    if (ikSourceVal != null && ikDesVal == null)
                                                                     {
-                                                                        if (!(dsourceVal is string))
+                                                                        if (!(ikSourceVal is string))
                                                                         {
-                                                                            var pTypeName = dsourceVal.GetType().Name;
+                                                                            var pTypeName = ikSourceVal.GetType().Name;
                                                                             if (!(pTypeName == "Guid" || pTypeName == "DateTime" || pTypeName == "Int16" || pTypeName == "Int32" || pTypeName == "Int64"
                                                                                 || pTypeName == "Boolean" || pTypeName == "Decimal"))
                                                                             {
                                                                                 continue;
                                                                             }
                                                                         }
-                                                                        ikProp.SetValue(imitemDestination, dsourceVal);
+                                                                        ikProp.SetValue(imitemDestination, ikSourceVal);
                                                                     }
                                                                 }
                                                             }

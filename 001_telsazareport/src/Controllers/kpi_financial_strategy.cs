@@ -231,8 +231,8 @@ namespace braberio.Controllers
             {
                 excelWB_new.SaveAs(stream);
                 var content = stream.ToArray();
-                var dateTiem = DateTime.Now.ToString("yyyyMMddHHmmss");
-                return File(content, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", "kpi_financial" + dateTiem + ".xlsx");
+                var datetime = DateTime.Now.ToString("yyyyMMddHHmmss");
+                return File(content, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", "kpi_financial" + datetime + ".xlsx");
             }
         }
 

@@ -34,17 +34,17 @@ namespace braberio.Controllers
             foreach (sixteen_datas sideb in project.sixteen)
             {
                 var getoperating = project.sixteen.Where(p => p.operating_budget == p.operating_budget).Sum(j => j.operating_budget);
-                var getinvestmentt = project.sixteen.Where(p => p.investment_budget == p.investment_budget).Sum(j => j.investment_budget);
-                var getotherr = project.sixteen.Where(p => p.other_budget == p.other_budget).Sum(j => j.other_budget);
-                var getsubsidyy = project.sixteen.Where(p => p.subsidy_budget == p.subsidy_budget).Sum(j => j.subsidy_budget);
+                var getinvestment = project.sixteen.Where(p => p.investment_budget == p.investment_budget).Sum(j => j.investment_budget);
+                var getother = project.sixteen.Where(p => p.other_budget == p.other_budget).Sum(j => j.other_budget);
+                var getsubsidy = project.sixteen.Where(p => p.subsidy_budget == p.subsidy_budget).Sum(j => j.subsidy_budget);
                 
 
                 project.operating_budget = getoperating;
-                project.investment_budget = getinvestmentt;
-                project.other_budget = getotherr;
-                project.subsidy_budget = getsubsidyy;
+                project.investment_budget = getinvestment;
+                project.other_budget = getother;
+                project.subsidy_budget = getsubsidy;
 
-                project.total_budget_all = (getoperating + getinvestmentt) + getotherr + getsubsidyy;
+                project.total_budget_all = (getoperating + getinvestment) + getother + getsubsidy;
 
             }
             

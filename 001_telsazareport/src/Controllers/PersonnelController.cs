@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using FastReport;
 using FastReport.Export.Pdf;
-using System.Collections;
 using braberio.Models;
 using braberio.Models.Hr;
 using Swashbuckle.AspNetCore.Annotations;
